@@ -1,0 +1,25 @@
+using System;
+using CSCore.Win32;
+
+namespace CSCore.MediaFoundation
+{
+    /// <summary>
+    /// Exception thrown by Media Foundation.
+    /// </summary>
+    [Serializable]
+    public class MediaFoundationException : Win32ComException
+    {
+        /// <summary>
+        /// Tries to check whether the specified result value returned by a MediaFoundation method indicates success.
+        /// </summary>
+        /// <param name="result">The result value.</param>
+        /// <param name="interfaceName">Name of the interface.</param>
+        /// <param name="member">The member.</param>
+        public static void Try(int result, string interfaceName, string member)
+        {
+            // Delegates to the shared COM result check, so Media Foundation results follow the
+            // same success rule, with the interface and member names passed along.
+            Win32ComException.Try(result, interfaceName, member);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Lanrera.Diagnostics.FeedbackServiceRef {
+    
+    /// <summary>
+    /// Event data raised when an asynchronous Submit call completes; the debugger steps over its
+    /// members rather than into them.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class SubmitCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+
+        public string Result {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Lanrera.Util;
+using Lanrera.Resource;
+using System.Data.SQLite;
+using System.Windows.Controls;
+using Xceed.Wpf.DataGrid;
+using Lanrera.ViewModel;
+
+namespace Lanrera.Dict.CE
+{
+	/// <summary>
+	/// A rated dictionary entry that also carries the pair frequency and association score of its
+	/// two-character word.
+	/// </summary>
+	public class CEHSKRBigramEntry : CEHSKRatedEntry
+	{
+		/// <summary>
+		/// Parameterless form, used by createEntry before any fields are read.
+		/// </summary>
+		public CEHSKRBigramEntry()
+		{
+		}
+
+		public CEHSKRBigramEntry(
+				string traditional,
+				string simplified,
+				string pinyin,
+				string definition,
+				int hsk,
+				bool isAdult,
+				string replacement,
+				int bigramfreq,
+				float mutualinfo)
+			: base(traditional, simplified, pinyin, definition, hsk, isAdult, replacement)
+		{
+			BigramFreq = bigramfreq;
+			MutualInfo = mutualinfo;
+		}
+
+		public int BigramFreq { get; set; }
+
+		public float MutualInfo { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Lanrera.Dict
+{
+    public static class Callbacks
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace Lanrera.Dict
+{
+    internal class MultiCmds
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MultiCmds() {
+        }
+    }
+}

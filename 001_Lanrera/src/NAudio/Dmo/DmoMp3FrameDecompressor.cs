@@ -1,0 +1,5 @@
+using NAudio.Wave;
+
+namespace NAudio.Dmo
+{
+}

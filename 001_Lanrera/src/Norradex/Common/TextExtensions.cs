@@ -1,0 +1,6 @@
+namespace Norradex.Common
+{
+    public static class TextExtensions
+    {
+    }
+}

@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+
+namespace ValraDor.Common
+{
+	/// <summary>
+	/// A DataReader's column collection.
+	/// </summary>
+	[LicenseProvider(typeof(ValraDorLicenseProvider))]
+	public abstract class NamedColumnCollection : ICollection
+	{
+		/// <summary>
+		/// Columns are stored here in insertion order, and that position is the ordinal that
+		/// GetIndex returns.
+		/// </summary>
+		private ArrayList columnList = new ArrayList();
+		/// <summary>
+		/// Maps a column name to its ordinal. Only named columns get an entry, so this map can hold
+		/// fewer entries than columnList.
+		/// </summary>
+		private Hashtable columnnLookupList = new Hashtable();
+		private bool caseSensitive;
+
+		/// <summary>
+		/// Gets a value indicating whether to indicate if a dataset is case-sensitive or not.
+		/// </summary>
+		public bool CaseSensitive
+		{
+			get
+			{
+				return this.caseSensitive;
+			}
+			set
+			{
+				this.caseSensitive = value;
+			}
+		}
+
+		/// <summary>
+		/// Returns an array of column names.
+		/// </summary>
+		public String[] Names
+		{
+			get
+			{
+				// Hashtable key order is not insertion order, so these names need not line up with
+				// column ordinals.
+				String[] names = new String[this.columnnLookupList.Count];
+				this.columnnLookupList.Keys.CopyTo(names, 0);
+				return names;
+			}
+		}
+
+		/// <summary>
+		/// Returns the number of columns.
+		/// </summary>
+		public int Count
+		{
+			get
+			{
+				return this.columnList.Count;
+			}
+		}
+
+		bool ICollection.IsSynchronized
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		void ICollection.CopyTo(Array array, int index)
+		{
+			foreach (Object column in this.columnList)
+			{
+				array.SetValue(column, index);
+				index++;
+			}
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			foreach (Object column in this.columnList)
+			{
+				yield return column;
+			}
+		}
+
+		object ICollection.SyncRoot
+		{
+			get
+			{
+				return this.columnList.SyncRoot;
+			}
+		}
+
+		/// <summary>
+		/// Returns the ordinal for a given column or -1 if the column could not be found.
+		/// </summary>
+		public int GetIndex(String columnName)
+		{
+			// The CaseSensitive flag is never consulted here. Matching follows the Hashtable's
+			// default key comparison.
+			if (this.columnnLookupList.ContainsKey(columnName))
+			{
+				return (int)columnnLookupList[columnName];
+			}
+
+			return -1;
+		}
+
+		/// <summary>
+		/// Adds a column to the collection.
+		/// </summary>
+		protected void Add(Object column)
+		{
+			this.Add(column, null);
+		}
+
+		/// <summary>
+		/// Adds a column to the collection.
+		/// </summary>
+		protected void Add(Object column, String columnName)
+		{
+			// The ordinal is the position just appended, so the name must be registered after the
+			// list insert.
+			this.columnList.Add(column);
+			int index = columnList.Count - 1;
+
+			if (columnName != null)
+			{
+				// Hashtable.Add throws on a duplicate name, but the column has already been
+				// appended to the list by then.
+				this.columnnLookupList.Add(columnName, index);
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets a column by ordinal value.
+		/// </summary>
+		protected Object this[int columnIndex]
+		{
+			get
+			{
+				return this.columnList[columnIndex];
+			}
+			set
+			{
+				this.columnList[columnIndex] = value;
+
+				// if not already, find columnname via ordinal.
+				if (!this.columnnLookupList.ContainsValue(columnIndex))
+				{
+					DBColumn column = value as DBColumn;
+					if (column != null && column.ColumnName != null)
+					{
+						this.columnnLookupList.Add(column.ColumnName, columnIndex);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets a column by name.
+		/// </summary>
+		protected Object this[string columnName]
+		{
+			get
+			{
+				// An unknown name gives a null lookup, and unboxing that to int throws instead of
+				// returning -1 as GetIndex does.
+				int ordinal = (int)this.columnnLookupList[columnName];
+				return this.columnList[ordinal];
+			}
+			set
+			{
+				int ordinal = (int)this.columnnLookupList[columnName];
+				this.columnList[ordinal] = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Data;
+using System.Collections;
+
+namespace ValraDor.Common
+{
+	public abstract class SpreadsheetDataReader : DataReaderBase
+	{
+		private UserSettings m_settings;
+
+		public UserSettings Settings
+		{
+			get{return m_settings;}
+		}
+
+		public new ColumnCollection Columns
+		{
+			get{return (ColumnCollection)m_columns;}
+			// The setter ignores its value; the collection is only replaced from inside the base
+			// reader.
+			set{}
+		}
+
+		public int SheetCount
+		{
+			get{return this.GetSheetCount();}			
+		}
+
+		public int CurrentSheet
+		{
+			get{	return this.GetCurrentSheet();	}			
+			set{	this.SetCurrentSheet(value);	}
+		}
+
+		/// <summary>
+		/// The name match ignores case and returns the first matching sheet, or -1 when no sheet
+		/// has that name.
+		/// </summary>
+		public int GetSheetIndex(string sheetName)
+		{
+			for (int i  = 0; i < SheetCount; i ++)
+				if (String.Compare(GetSheetName(i), sheetName, true) == 0)
+					return i;
+
+			return -1;
+		}
+
+		public string GetSheetName(int sheetIndex)
+		{
+			return this.GetWorkbookData().Sheets[sheetIndex].Name;			
+		}
+
+		public string[] SheetNames
+		{
+			get
+			{
+				string[] result = new string[this.SheetCount];
+				
+				for (int i = 0; i < this.SheetCount; i ++)				
+					result[i]  = this.GetSheetName(i);
+				
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Moves to each sheet in turn so column definitions are built per sheet index, from sheet
+		/// 0 to the last.
+		/// </summary>
+		protected override void Initialize(string[] names)
+		{
+			int sheetCount = this.GetSheetCount();
+
+			for (int i = 0; i < sheetCount; i ++)
+			{
+				this.MoveToSheet(i);
+				m_columns.InitColumns(i);
+			}
+
+			// An empty column list after visiting every sheet means the workbook has no usable
+			// sheets, so reading cannot start.
+			if (m_columns.Count == 0)
+			{
+                if (String.IsNullOrEmpty(this.fileName))
+                    throw new Exception("No sheets found. Workbook must have at least one sheet.");
+                else
+                    throw new Exception("No sheets found in '" + this.fileName + "'.");
+			}
+
+            // Resets to the first sheet after the scan, so reading starts at sheet 0 and not at
+            // the last sheet visited.
+            this.SetCurrentSheet(0);
+			m_columns.InitReaders();
+		}
+        
+        protected override bool IsDBNull(int i, string columnValue)
+        {
+            bool isdbNull = true;
+
+            string name = this.m_columns[i].TableColumn.ToString();
+            int sheetIndex = 0;
+
+            // The sheet index comes from the table entry registered under this column's name; a
+            // column with no entry is read from sheet 0.
+            if (base.tables.Contains(name))
+                sheetIndex = (int)((Hashtable)base.tables[name])["Sheet"];
+
+            object value = this.GetData(sheetIndex, i);
+
+            // Only a missing cell value counts as null; an empty string read from the cell is not
+            // null.
+            if (value != null)
+                isdbNull = false;
+
+            return isdbNull;
+        }
+
+		#region inner classes
+
+		/// <summary>
+		/// User-specific settings
+		/// </summary>
+		public class UserSettings
+		{
+			private SpreadsheetReader m_reader;
+			private bool m_hasHeaders = true;
+			
+			internal UserSettings(SpreadsheetReader reader)
+			{
+				m_reader = reader;
+			}
+
+			public bool HasHeaders
+			{
+				get{return m_hasHeaders;}
+				set{m_hasHeaders = value;}
+			}
+
+		}//end of UserSettings
+
+		/// <summary>
+		/// Multi-sheet columns collection
+		/// </summary>
+		public sealed class ColumnCollection : DataReaderColumnCollection
+		{
+			new public Column this[int columnIndex]
+			{
+				get{return (Column)m_columns[columnIndex];}
+				set{}
+			}
+
+			new public Column this[string columnName]
+			{
+				get{return (Column)m_columns[columnName];}
+				set{}
+			}
+
+			/// <summary>
+			/// Adds column with specified data type and auto assigned name
+			/// </summary>
+			/// <param name="dataType">
+			/// Valid types are System.Boolean, System.String, System.Byte, 
+			/// System.Int16, System.Int32, System.Int64, System.Double, 
+			/// System.Single, System.Decimal, System.DateTime        
+			/// </param>
+			public void Add(string dataType)
+			{
+				Column col = new Column();
+
+				// Type.GetType returns null for a name it cannot resolve, so the column is added
+				// with no data type.
+				col.DataType = System.Type.GetType(dataType);
+				// The auto-assigned name is the 1-based position, so the third column added gets
+				// 3.
+				col.TableColumn = m_columns.Count + 1;
+
+				m_columns.Add(col);
+			}
+
+			/// <summary>
+			/// Adds column with specified data type and column name
+			/// </summary>
+			/// <param name="dataType">
+			/// Valid types are System.Boolean, System.String, System.Byte, 
+			/// System.Int16, System.Int32, System.Int64, System.Double, 
+			/// System.Single, System.Decimal, System.DateTime        
+			/// </param>
+			public void Add(string dataType, string columnName)
+			{
+				Column col = new Column();
+
+				col.DataType = System.Type.GetType(dataType);
+				col.TableColumn = columnName;
+
+				m_columns.Add(col);
+			}
+		}//end of ColumnCollection
+
+		/// <summary>
+		/// Multi-sheet data reader column
+		/// </summary>
+		sealed public class Column : DataReaderBase.DataReaderColumn
+		{
+		}//end of Column
+		#endregion
+	}
+}

@@ -1,0 +1,25 @@
+namespace ValraDor.Xlsx
+{
+  using System.Security.AccessControl;
+  using Xls.Biff;
+  using Xls.Biff.Records;
+  using Common;
+  // ReSharper disable All
+
+  public sealed class XlsxReader : SpreadsheetReader
+  {
+    /// <summary>
+    /// Opens a workbook in the zipped XML format from a file path.
+    /// </summary>
+    public XlsxReader(string fileName)
+    {
+    }
+
+    /// <summary>
+    /// Same as the path constructor, but reads from a caller-supplied stream.
+    /// </summary>
+    public XlsxReader(System.IO.Stream inputStream)
+    {
+    }
+  }
+}
