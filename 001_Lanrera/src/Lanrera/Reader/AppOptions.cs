@@ -33,7 +33,7 @@ namespace Lanrera.Reader
         /// <value>
         /// The log file level.
         /// </value>
-        [Option("logfilelevel", HelpText = "Logfile logging level ALL*/DEBUG/INFO/WARN/ERROR/FATAL/OFF", DefaultValue = LoggingLevel.ALL)]
+        [Option("logfilelevel", HelpText = "Logfile logging level ALL*/DEBUG/INFO/WARN/ERROR/FATAL/OFF", Default = LoggingLevel.ALL)]
         public LoggingLevel LogFileLevel { get; set; }
 
         
@@ -43,7 +43,7 @@ namespace Lanrera.Reader
         /// <value>
         /// The console level.
         /// </value>
-        [Option("console", HelpText = "Console logging level ALL/DEBUG/INFO/WARN/ERROR/FATAL/OFF*", DefaultValue = LoggingLevel.OFF)]
+        [Option("console", HelpText = "Console logging level ALL/DEBUG/INFO/WARN/ERROR/FATAL/OFF*", Default = LoggingLevel.OFF)]
         public LoggingLevel ConsoleLevel { get; set; }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Lanrera.Reader
         /// <value>
         /// The browser level.
         /// </value>
-        [Option("browser", HelpText = "Browser logging level ALL/DEBUG/INFO/WARN/ERROR/FATAL/OFF*", DefaultValue = LoggingLevel.OFF)]
+        [Option("browser", HelpText = "Browser logging level ALL/DEBUG/INFO/WARN/ERROR/FATAL/OFF*", Default = LoggingLevel.OFF)]
         public LoggingLevel BrowserLevel { get; set; }
 
         /// <summary>
