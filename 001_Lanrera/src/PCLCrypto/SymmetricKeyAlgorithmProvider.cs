@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PInvoke;
+using Validation;
 using System.Security.Cryptography;
 
 namespace PCLCrypto

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 
 namespace PInvoke
 {
-    public static class NCrypt
+    public static partial class NCrypt
     {
         public class SafeKeyHandle : SafeHandle
         {

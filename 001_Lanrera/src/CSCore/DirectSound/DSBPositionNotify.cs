@@ -1,9 +1,6 @@
 using CSCore.Win32;
-using CSCore.Win32.DirectSound;
 using System;
 using System.Security;
-using CSCore.Utils;
-using CSCore.WaveFormats;
 
 namespace CSCore.DirectSound
 {

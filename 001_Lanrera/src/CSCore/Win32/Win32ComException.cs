@@ -1,4 +1,3 @@
-using CSCore.Win32.DirectSound;
 using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;

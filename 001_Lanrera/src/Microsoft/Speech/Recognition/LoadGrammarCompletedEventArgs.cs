@@ -1,6 +1,5 @@
 using Microsoft.Speech.Internal;
 using Microsoft.Speech.Recognition;
-using Microsoft.Speech.Recognition.SrgsGrammar;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Remoting;

@@ -411,6 +411,11 @@ namespace Microsoft.Speech.Synthesis
 	/// <summary>Provides data for the events that are related to playing prompts.</summary>
 	public abstract class PromptEventArgs : AsyncCompletedEventArgs
 	{
+		internal PromptEventArgs(Prompt prompt) : base(null, false, prompt)
+		{
+			this._prompt = prompt;
+		}
+
 		/// <summary>Gets the prompt that was played.</summary>
 		public Prompt Prompt
 		{
@@ -426,6 +431,12 @@ namespace Microsoft.Speech.Synthesis
 	/// <summary>Provides data for the event raised when a bookmark embedded in a prompt is reached.</summary>
 	public class BookmarkReachedEventArgs : PromptEventArgs
 	{
+		internal BookmarkReachedEventArgs(Prompt prompt, string bookmark, TimeSpan audioPosition) : base(prompt)
+		{
+			this._bookmark = bookmark;
+			this._audioPosition = audioPosition;
+		}
+
 		/// <summary>Gets the text associated with the bookmark element in the synthesized prompt.</summary>
 		public string Bookmark
 		{

@@ -8,7 +8,10 @@ using System.Diagnostics.Tracing;
 namespace Microsoft.Speech.Synthesis
 {
 	/// <summary>Provides data for the <see cref="E:Microsoft.Speech.Synthesis.SpeechSynthesizer.SpeakStarted" /> event.</summary>
-	public class SpeakStartedEventArgs : PromptEventArgs {}
+	public class SpeakStartedEventArgs : PromptEventArgs
+	{
+		internal SpeakStartedEventArgs(Prompt prompt) : base(prompt) { }
+	}
 }
 
 namespace Microsoft.Speech.Synthesis

@@ -14,6 +14,7 @@ namespace Mono.Security.Cryptography {
 	//	http://www.ipa.go.jp/security/rfc/RFC4634EN.html
 
 	internal class HMAC : KeyedHashAlgorithm {
+		private int BlockSizeValue;
 
 		private HashAlgorithm hash1;
 		private bool bHashing = false;
