@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Lanrera.Common
 {
-    public class BaseFlag : INotifyPropertyChanged
+    public class BaseFlag : IFlag, INotifyPropertyChanged
     {
         /// <summary>
         /// Flags start on and enabled until set otherwise.
@@ -12,12 +12,11 @@ namespace Lanrera.Common
         private bool isEnabled = true;
 
         /// <summary>
-        /// Null dictionaries are ignored, but Add throws on a duplicate or null Name; if the
-        /// subclass does not implement IFlag, null is stored.
+        /// Null dictionaries are ignored, but Add throws on a duplicate or null Name.
         /// </summary>
         public void AddTo(Dictionary<string, IFlag> flags)
         {
-            flags?.Add(this.Name, this as IFlag);
+            flags?.Add(this.Name, this);
         }
 
         public override string ToString()

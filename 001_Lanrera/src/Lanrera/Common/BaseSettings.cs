@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace Lanrera.Common
@@ -33,6 +34,27 @@ namespace Lanrera.Common
 
         public BaseSettings()
         {
+        }
+
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public abstract void Init();
+
+        public abstract void Save();
+
+        /// <summary>
+        /// The value stored under key, or defaultValue while none is stored.
+        /// </summary>
+        protected T GetValue<T>(string key, T defaultValue)
+        {
+            object value;
+            return values.TryGetValue(key, out value) ? (T)value : defaultValue;
+        }
+
+        protected void SetValue<T>(string key, T value)
+        {
+            values[key] = value;
+            OnPropertyChanged(key);
         }
     }
 }

@@ -36,6 +36,7 @@ namespace Lanrera.Common
             if (Brands != null && Brands.Count > 0)
                 _currentBrand = Brands[WrapIndex(Brands.IndexOf(_currentBrand), Brands.Count)];
             ReleaseNextOrPrevLock();
+            NotifyPropertyChanged("CurrentBrand");
         }
 
         public void Previous()
@@ -47,11 +48,21 @@ namespace Lanrera.Common
             if (index > 0)
                 _currentBrand = Brands[index - 1];
             ReleaseNextOrPrevLock();
+            NotifyPropertyChanged("CurrentBrand");
         }
 
         public void Refresh()
         {
             PublicFirst();
+        }
+
+        /// <summary>
+        /// Selects the first brand, or none while there is none.
+        /// </summary>
+        public void PublicFirst()
+        {
+            _currentBrand = Brands != null && Brands.Count > 0 ? Brands[0] : null;
+            NotifyPropertyChanged("CurrentBrand");
         }
 
         public BrandHost()

@@ -1,15 +1,10 @@
-using Lanrera.Library;
-using Lanrera.AppConfig;
-using Lanrera.Models;
-using Lanrera.AdminWindow;
-
 namespace Lanrera.Common
 {
     public static class Constants {
 
         public const string DICT_ISON = "IsOn";
         public const string DICT_ISREADY = "IsReady";
-        public const string DICT_ISONANDREADY = "IsReady";
+        public const string DICT_ISONANDREADY = "IsOnAndReady";
 
         public const string LINEOFSTARS  = "****************************************";
         public const string LINEOFEQUALS = "========================================";

@@ -22,7 +22,7 @@ namespace Lanrera.Common
         {
             if (callback == null) throw new ArgumentNullException("callback");
             if (dueTime < TimeSpan.Zero) throw new ArgumentOutOfRangeException("dueTime");
-            if (period < TimeSpan.Zero) throw new ArgumentOutOfRangeException("period");
+            if (period < TimeSpan.Zero && period != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("period");
             
             this.callback = callback;
             this.state = state;
@@ -34,7 +34,7 @@ namespace Lanrera.Common
         public void Change(TimeSpan dueTime, TimeSpan period)
         {
             if (dueTime < TimeSpan.Zero) throw new ArgumentOutOfRangeException("dueTime");
-            if (period < TimeSpan.Zero) throw new ArgumentOutOfRangeException("period");
+            if (period < TimeSpan.Zero && period != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("period");
 
             // Cancel the pending callback operation and all timer chains
             if (callbackTokenSource != null) callbackTokenSource.Cancel();

@@ -3,6 +3,7 @@ using System.IO;
 using System.ComponentModel;
 
 using Lanrera.Common.Diagnostics;
+using Lanrera.Common.Windows;
 
 namespace Lanrera.Common.Deployment
 {

@@ -9,6 +9,11 @@ namespace Lanrera.Diagnostics.FeedbackServiceRef {
         
         private object[] results;
 
+        public SubmitCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
         public string Result {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {

@@ -1,11 +1,5 @@
 using Norradex.Common;
 using Norradex.Common.IO;
-using Norradex.Core;
-using Norradex.Quarania.Client;
-using Norradex.Spatial;
-using Norradex.Spatial.web;
-using Norradex.SpatialCommon.WPF;
-using Norradex.SpatialK3;
 using Microsoft.AspNet.SignalR.Client;
 using System;
 using System.Diagnostics;

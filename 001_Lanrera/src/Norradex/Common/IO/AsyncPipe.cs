@@ -1,5 +1,4 @@
 using Norradex.Common;
-using Norradex.Common.IO.Enums;
 using Newtonsoft.Json;
 using System;
 using System.IO.Pipes;

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
-using BrowserLog;
-using CommandLine;
-using Norradex.LoqateeX;
 using log4net.Layout;
 using log4net.Repository.Hierarchy;
-using TaskAndTopic;
 
 namespace Norradex.Common.Windows;
 

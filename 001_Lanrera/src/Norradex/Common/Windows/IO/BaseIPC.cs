@@ -38,7 +38,7 @@ namespace Norradex.Common.Windows.IO
         /// <summary>
         /// Creates the logger for the concrete pipe type.
         /// </summary>
-        protected BaseIPC()
+        protected BaseIPC(string pipeName) : base(pipeName)
         {
             log = LogManager.GetLogger( GetType() );
         }
@@ -89,10 +89,8 @@ namespace Norradex.Common.Windows.IO
                         // and the pipe is closed instead of reading again.
                         if( i > 0 )
                         {
-                            // The decoded length is i - 1, so the last byte read is never passed
-                            // to doread; a UTF-16 message from SendAsync(string) is read back as
-                            // UTF-8 here.
-                            Task.Factory.StartNew( () => doread( Encoding.UTF8.GetString( pBuffer, 0, i - 1 ) ) );
+                            // Decoded as UTF-8, the encoding SendAsync(string) writes.
+                            Task.Factory.StartNew( () => doread( Encoding.UTF8.GetString( pBuffer, 0, i ) ) );
                             pipe.Flush();
                             // Re-arms the read after each message, so exactly one read is
                             // outstanding per connection.
@@ -121,8 +119,8 @@ namespace Norradex.Common.Windows.IO
             if( getIsConnected() )
             {
                 log.Debug( msg );
-                // Strings are sent as UTF-16, two bytes per character, so "hi" becomes 4 bytes.
-                byte[] b = Encoding.Unicode.GetBytes( msg );
+                // Strings are sent as UTF-8, the encoding ReadAsync decodes.
+                byte[] b = Encoding.UTF8.GetBytes( msg );
                 SendAsync( b );
             }
             else
@@ -175,6 +173,36 @@ namespace Norradex.Common.Windows.IO
         /// </summary>
         /// <returns>Pipe connection to inherit from <see cref="BasePipe"/>.</returns>
         protected abstract PipeStream createPipe();
+
+        #endregion
+
+        #region Read and Close
+
+        private bool pipeSpecsRead;
+
+        /// <summary>
+        /// The first message is the peer's greeting (its PipeSpec); each later one raises PipeRead.
+        /// </summary>
+        protected virtual void doread( string msg )
+        {
+            if( !pipeSpecsRead )
+            {
+                pipeSpecsRead = true;
+                readPipeSpecs( msg );
+                return;
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes( msg );
+            OnPipeRead( new PipeReadEventArgs( bytes, bytes.Length ) );
+        }
+
+        /// <summary>
+        /// Releases the pipe and raises PipeClosed.
+        /// </summary>
+        protected virtual void doclose()
+        {
+            pipe.Dispose();
+            OnPipeClosed( new EventArgs() );
+        }
 
         #endregion
 

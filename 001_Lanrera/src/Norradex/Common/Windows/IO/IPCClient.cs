@@ -17,6 +17,21 @@ namespace Norradex.Common.Windows.IO
         #region Properties
 
         /// <summary>
+        /// Settings of this client's connection.
+        /// </summary>
+        protected class IPCConfiguration
+        {
+            public string ipcPipeHandle;
+        }
+
+        protected readonly IPCConfiguration Configuration;
+
+        public IPCClient( string pipeName ) : base( pipeName )
+        {
+            Configuration = new IPCConfiguration { ipcPipeHandle = pipeName };
+        }
+
+        /// <summary>
         /// Convert pipe instance to a NamedPipeClient type
         /// </summary>
         private NamedPipeClientStream namedPipeClient { get { return pipe as NamedPipeClientStream; } }
@@ -64,6 +79,7 @@ namespace Norradex.Common.Windows.IO
                     namedPipeClient.Connect( 10000 );
 
                     log.Info( "Connected to server" );
+                    sendPipeSpecs();
 
                 }
                 catch( System.TimeoutException )
@@ -94,10 +110,10 @@ namespace Norradex.Common.Windows.IO
                 Task t = Task.Factory.StartNew( () =>
                 {
                     Thread.CurrentThread.Name = userAgent;
-                    // Clone is taken before Init, so the clone's connect is separate from this
-                    // instance's newly created pipe.
-                    var temp = Clone() as IPCClient;
+                    // Init comes first, so the clone shares this instance's new pipe and its
+                    // connect is the one this instance reads from.
                     Init();
+                    var temp = Clone() as IPCClient;
 
                     try
                     {
@@ -116,6 +132,14 @@ namespace Norradex.Common.Windows.IO
                 t.Wait();
                 ReadAsync();
             } );
+        }
+
+        /// <summary>
+        /// A shallow copy: it shares this instance's pipe.
+        /// </summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
         }
 
         #endregion

@@ -1,0 +1,9 @@
+namespace Lanrera.Common
+{
+    public abstract partial class Data
+    {
+        public virtual void Dispose()
+        {
+        }
+    }
+}

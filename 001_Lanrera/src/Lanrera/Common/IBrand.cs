@@ -1,0 +1,10 @@
+namespace Lanrera.Common
+{
+    /// <summary>
+    /// A brand that BrandHost can hold and select.
+    /// </summary>
+    public interface IBrand
+    {
+        string Name { get; }
+    }
+}
