@@ -2,31 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using CommandLine;
 using Lanrera.Capture;
 using Lanrera.Common;
 using Lanrera.Dict;
-using Lanrera.Proxy;
 using Lanrera.Properties;
-using Lanrera.Extensions;
-using Lanrera.CaptureEvents;
 using System.Windows.Controls;
 using DT = System.Data;
-using Lanrera.DataGrid;
 using System.Windows;
-using Lanrera.ReaderEvents;
-using Lanrera.UI;
-using static Lanrera.Common.NotifyWork;
 using Reactive = System.Diagnostics.Debug;
 using CancellationTokenSource = System.Threading.CancellationTokenSource;
-using Lanrera.Translation;
-using Logging = Lanrera.Logging.Logging;
-using LogLvl = Lanrera.Logging.LogLevel;
-using Lanrera.Logging;
-using Lanrera.Factory;
-using Lanrera.Web;
-using Lanrera.WebAPI;
-using Lanrera.Web.Interface;
 using System.Threading;
 using System.Diagnostics;
 
@@ -69,6 +53,8 @@ namespace Lanrera.Reader
         protected bool isRestore = false;
 
         public abstract event PropertyChangedEventHandler PropertyChanged;
+
+        public abstract event EventHandler<NotifyEventArgs> NotifyReceived;
 
         /// <summary>
         /// Static and shared by every reader instance. Dictionary&lt;TKey,TValue&gt; is not
