@@ -1,5 +1,5 @@
 // Base of the loopback stand-ins for servers that cannot be had: an HttpListener on 127.0.0.1
-// and a free port, answering each request through Answer until disposed.
+// and a given or free port, answering each request through Answer until disposed.
 using System;
 using System.IO;
 using System.Net;
@@ -13,12 +13,15 @@ namespace Lanrera.StandInServers
     {
         private readonly HttpListener listener = new HttpListener();
 
-        protected LoopbackServer()
+        protected LoopbackServer(int port = 0)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             BaseUri = new Uri("http://127.0.0.1:" + port + "/");
             listener.Prefixes.Add(BaseUri.ToString());
             listener.Start();

@@ -21,19 +21,20 @@ namespace Lanrera.Common
         public Timer(Action<object> callback, object state, TimeSpan dueTime, TimeSpan period, bool waitForCallbackBeforeNextPeriod = false)
         {
             if (callback == null) throw new ArgumentNullException("callback");
-            if (dueTime < TimeSpan.Zero) throw new ArgumentOutOfRangeException("dueTime");
+            if (dueTime < TimeSpan.Zero && dueTime != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("dueTime");
             if (period < TimeSpan.Zero && period != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("period");
             
             this.callback = callback;
             this.state = state;
             this.waitForCallbackBeforeNextPeriod = waitForCallbackBeforeNextPeriod;
-            // The first delay starts here, so dueTime counts from construction.
+            // The first delay starts here, so dueTime counts from construction; an infinite
+            // dueTime waits for Change.
             createTask(dueTime, period);
         }
         
         public void Change(TimeSpan dueTime, TimeSpan period)
         {
-            if (dueTime < TimeSpan.Zero) throw new ArgumentOutOfRangeException("dueTime");
+            if (dueTime < TimeSpan.Zero && dueTime != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("dueTime");
             if (period < TimeSpan.Zero && period != Timeout.InfiniteTimeSpan) throw new ArgumentOutOfRangeException("period");
 
             // Cancel the pending callback operation and all timer chains

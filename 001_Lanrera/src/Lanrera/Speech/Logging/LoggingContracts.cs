@@ -6,7 +6,7 @@ namespace Lanrera.Speech.Logging
     /// Same shape as the Dict and Translate ILog, but a separate type; they are not
     /// interchangeable.
     /// </summary>
-    internal interface ILog
+    public interface ILog
     {
         bool Log(LogLevel logLevel, Func<string> messageFunc, Exception exception = null, params object[] formatParameters);
     }

@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using Lanrera.StandInServers;
+using Lanrera.Translate;
+using Lanrera.Translate.Microsoft;
+using Xunit;
+
+namespace Lanrera.Tests
+{
+    public class TranslateTests
+    {
+        [Fact]
+        public void ResultsPairTextsWithTranslationsAndHashTheSource()
+        {
+            var results = TranslationResult.BuildArray(new[] { "你好", "再见" }, new[] { "hello" }, "zh", "en");
+            Assert.Equal(new[] { "hello", "" }, results.Select(r => r.Translation));
+            Assert.Equal("你好 (zh->en): hello", results[0].ToString());
+            Assert.Empty(TranslationResult.BuildArray(null, null, "zh", "en"));
+
+            var hash = results[0].SetHash();
+            results[0].Translation = "hi";
+            Assert.Equal(hash, results[0].SetHash());
+            Assert.Equal(64, hash.Length);
+            Assert.NotEqual(hash, new TranslationResult("你好", "zh", "de").SetHash());
+        }
+
+        [Fact]
+        public async Task TokenIsIssuedForGoodCredentialsRenewedAndRefusedOtherwise()
+        {
+            using (new TranslatorTokenServiceStandIn("reader", "s3cret", 1, 47811))
+            {
+                using (var auth = await AdmAuthentication.CreateAsync("reader", "s3cret"))
+                {
+                    var first = auth.GetAccessToken();
+                    Assert.Equal(32, first.access_token.Length);
+                    Assert.Equal("1", first.expires_in);
+                    Assert.True(SpinWait.SpinUntil(() => auth.GetAccessToken().access_token != first.access_token, 10000));
+                }
+                var error = await Assert.ThrowsAsync<WebException>(() => AdmAuthentication.CreateAsync("reader", "wrong"));
+                Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)error.Response).StatusCode);
+            }
+        }
+    }
+}
