@@ -2,14 +2,19 @@ using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
+using Lanrera.Common;
+using Lanrera.ViewModel;
 
 namespace Lanrera.Dict
 {
     /// <summary>
     /// Class to represent Cantonese dictionary terms.
     /// </summary>	
-    public class BaseEntry : INotifyPropertyChanged
+    public class BaseEntry : IEntry
     {
+        public const string DB_PINYIN = Constants.FieldName.PINYIN;
+        public const string DB_DEFINITION = Constants.FieldName.DEFINITION;
+
         #region "Constructor, Destructor"		
         /// <summary>
         /// Initializes a new instance of the BaseEntry class.
@@ -87,7 +92,7 @@ namespace Lanrera.Dict
             {
                 string num = (EntryId + 1) + ". ";
 
-                if (CE.IsRightToLeft)
+                if (EntryDisplay.IsRightToLeft)
                     num += "\u200F";
 
                 if (addNumbers)
@@ -131,7 +136,7 @@ namespace Lanrera.Dict
             // Re-raised names start with this type's full name, so when they come back through
             // this handler they are not raised again. A null name still goes through once and gets
             // the prefix.
-            if (_term != null && (e.PropertyName == null || !e.PropertyName.StartsWith(prefix)))
+            if (_term_ref != null && (e.PropertyName == null || !e.PropertyName.StartsWith(prefix)))
                 // Tell the term(with which we are associated) about our change. (e.g. Definition)
                 NotifyPropertyChanged(prefix + e.PropertyName);
         }
@@ -187,8 +192,8 @@ namespace Lanrera.Dict
         {
             get
             {
-                // This reflects the shared converter setting, not anything stored in this entry.
-                if (CantoneseBrushConverter.IsJyutping)
+                // This reflects the shared display setting, not anything stored in this entry.
+                if (EntryDisplay.IsJyutping)
                     return true;
                 else
                     return false;

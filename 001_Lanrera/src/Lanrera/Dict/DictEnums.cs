@@ -11,6 +11,7 @@ namespace Lanrera.Dict
         Integer,
         Double,
         Text,
+        Creative,
     }
 
     public enum DictDisplayType
@@ -33,6 +34,7 @@ namespace Lanrera.Dict
         _CEPinyin,
         _CEDef,
         _OxBilingML,
+        Full,
     }
 
     public enum DictIndexType
@@ -41,6 +43,7 @@ namespace Lanrera.Dict
         Index,
         Unique,
         FullText,
+        TermIndex,
     }
 
     public enum DictLanguage

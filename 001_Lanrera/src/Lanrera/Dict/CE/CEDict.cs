@@ -1,16 +1,8 @@
 using System;
 using System.Text;
-using System.Windows.Controls.Primitives;
-using System.Windows.Controls;
-using System.Windows;
-using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.Markup;
+using Lanrera.Common;
 using Lanrera.Properties;
 using System.IO;
-using System.Xml.XPath;
-using System.Windows.Forms;
-using Lanrera.Com;
-using System.Deployment.Application;
 using System.Data.SQLite;
 using System.Reflection;
 
@@ -79,58 +71,86 @@ namespace Lanrera.Dict.CE
 
         protected override void generateDefaultFields()
         {
+            Fields.Add(new DictField(Constants.FieldName.ENTRYID, DictDisplayType.Integer, 0));
+            Fields.Add(new DictField(Constants.FieldName.TRADITIONAL, DictDisplayType._CETraditional, 1));
+            Fields.Add(new DictField(Constants.FieldName.SIMPLIFIED, DictDisplayType._CESimplified, 2));
+            Fields.Add(new DictField(Constants.FieldName.PINYIN, DictDisplayType._CEPinyin, 3));
+            Fields.Add(new DictField(Constants.FieldName.DEFINITION, DictDisplayType._CEDef, 4));
         }
 
         protected override string getSearchTermsWhere()
         {
-            return null;
+            return IsLookupTraditional ? "Traditional LIKE @prefix" : "Simplified LIKE @prefix";
         }
 
         protected override string getMatchTermWhere()
         {
-            return null;
+            return "Simplified = @term OR Traditional = @term";
         }
 
         protected override string getNextTermCmd()
         {
-            return null;
+            return "SELECT Simplified FROM Entries WHERE EntryID > @entryid AND Simplified <> @term ORDER BY EntryID LIMIT 1";
         }
         protected override string getPrevTermCmd()
         {
-            return null;
+            return "SELECT Simplified FROM Entries WHERE EntryID < @entryid AND Simplified <> @term ORDER BY EntryID DESC LIMIT 1";
         }
         protected override string getSubSelectTables()
         {
-            return null;
+            return "Entries LEFT JOIN Favorites ON Favorites.Term = Entries.Simplified LEFT JOIN History ON History.Term = Entries.Simplified";
         }
 
         protected override string getSelectOrder()
         {
-            return null;
+            return "length(Simplified), EntryID";
         }
 
         protected override string getOrderBy()
         {
-            return null;
+            return "EntryID";
         }
 
         protected override IEntry createEntry()
         {
-            return null;
+            return new CEHSKRatedEntry();
         }
 
         protected override void ResetTerm()
         {
         }
 
+        /// <summary>
+        /// A row's headword, shown in simplified or traditional form per SimpChar, and its
+        /// favourite and history marks.
+        /// </summary>
         protected override ITerm readToTerm(System.Data.SQLite.SQLiteDataReader rdr)
         {
-            return null;
+            string simplified = (string)rdr[CEHSKRatedEntry.DB_SIMPLIFIED];
+            return new CEHSKTerm
+            {
+                TermId = (int)(long)rdr["EntryID"],
+                Term = simplified,
+                Text = SimpChar ? simplified : (string)rdr[CEHSKRatedEntry.DB_TRADITIONAL],
+                HSK = (int)(long)rdr[CEHSKRatedEntry.DB_HSK],
+                Starred = readDate(rdr, "Starred"),
+                TimesSeen = rdr["TimesSeen"] is DBNull ? 0 : (int)(long)rdr["TimesSeen"],
+                FirstSeen = readDate(rdr, "FirstSeen"),
+                LastSeen = readDate(rdr, "LastSeen"),
+                Source = Name,
+            };
         }
 
         protected override IEntry readToEntry(System.Data.SQLite.SQLiteDataReader rdr)
         {
-            return null;
+            return new CEHSKRatedEntry(
+                (string)rdr[CEHSKRatedEntry.DB_TRADITIONAL],
+                (string)rdr[CEHSKRatedEntry.DB_SIMPLIFIED],
+                (string)rdr[BaseEntry.DB_PINYIN],
+                (string)rdr[BaseEntry.DB_DEFINITION],
+                (int)(long)rdr[CEHSKRatedEntry.DB_HSK],
+                (bool)rdr[CEHSKTerm.DB_ISADULT],
+                (string)rdr[CEHSKTerm.DB_REPLACEMENT]) { EntryId = (int)(long)rdr["EntryID"] };
         }
 
         protected override void onNotify(IEntry entry, int level)
@@ -139,8 +159,6 @@ namespace Lanrera.Dict.CE
 
         public bool IsLookupTraditional { get; set; }
 
-        public int MaxMatchChars { get; set; }
-
         public Boolean UpdateEntry(
             int entryid,
             String traditional,
@@ -148,6 +166,27 @@ namespace Lanrera.Dict.CE
             String pinyin,
             String definition)
         {
+            using (var dbcon = new SQLiteConnection(ConnectionString))
+            using (var cmd = new SQLiteCommand("UPDATE Entries SET Traditional = @traditional, Simplified = @simplified, Pinyin = @pinyin, Definition = @definition WHERE EntryID = @entryid", dbcon))
+            {
+                dbcon.Open();
+                IsUpdateLocked = true;
+                try
+                {
+                    cmd.Parameters.AddWithValue("@traditional", traditional);
+                    cmd.Parameters.AddWithValue("@simplified", simplified);
+                    cmd.Parameters.AddWithValue("@pinyin", pinyin);
+                    cmd.Parameters.AddWithValue("@definition", definition);
+                    cmd.Parameters.AddWithValue("@entryid", entryid);
+                    if (cmd.ExecuteNonQuery() == 0)
+                        return false;
+                }
+                finally
+                {
+                    IsUpdateLocked = false;
+                }
+            }
+            IsEdictUpdated = true;
             return true;
         }
 
@@ -163,7 +202,7 @@ namespace Lanrera.Dict.CE
             Boolean isOpen = false;
             try
             {
-                dbcon = new SQLiteConnection(DBPath);
+                dbcon = new SQLiteConnection(ConnectionString);
                 dbcon.Open();
                 isOpen = true;
                 // The update lock is held only while the command runs. The finally block clears it
@@ -171,6 +210,7 @@ namespace Lanrera.Dict.CE
                 IsUpdateLocked = true;
                 cmd = new SQLiteCommand(query.ToString(), dbcon);
                 rdr = cmd.ExecuteReader();
+                rdr.Dispose();
             }
             catch
             {
@@ -203,7 +243,7 @@ namespace Lanrera.Dict.CE
             Boolean isOpen = false;
             try
             {
-                dbcon = new SQLiteConnection(DBPath);
+                dbcon = new SQLiteConnection(ConnectionString);
                 dbcon.Open();
                 isOpen = true;
                 IsUpdateLocked = true;
@@ -214,6 +254,7 @@ namespace Lanrera.Dict.CE
                 cmd.Parameters.AddWithValue("@pinyin", pinyin);
                 cmd.Parameters.AddWithValue("@definition", definition);
                 rdr = cmd.ExecuteReader();
+                rdr.Dispose();
                 // When the dictionary is already flagged as updated, no edit node is added.
                 if (IsEdictUpdated)
                     return true;

@@ -1,9 +1,4 @@
 using System.Data.SQLite;
-using Xceed.Wpf.DataGrid;
-using Lanrera.ViewModel;
-using Lanrera.Util;
-using System.Windows.Controls;
-using Lanrera.Resource;
 
 namespace Lanrera.Dict.CE
 {

@@ -1,10 +1,3 @@
-using Lanrera.Util;
-using Lanrera.Resource;
-using System.Data.SQLite;
-using System.Windows.Controls;
-using Xceed.Wpf.DataGrid;
-using Lanrera.ViewModel;
-
 namespace Lanrera.Dict.CE
 {
 	/// <summary>
@@ -13,6 +6,16 @@ namespace Lanrera.Dict.CE
 	/// </summary>
 	public class CEHSKRBigramEntry : CEHSKRatedEntry
 	{
+		public const string DB_BIGRAMFREQ = "bigramfreq";
+		public const string DB_MUTUALINFO = "mutualinfo";
+
+		/// <summary>
+		/// The two-character words, with their favourite and history marks.
+		/// </summary>
+		public const string SELECT_SQL = "SELECT Entries.*, Favorites.Starred, History.TimesSeen, History.FirstSeen, History.LastSeen FROM Entries "
+			+ "LEFT JOIN Favorites ON Favorites.Term = Entries.Simplified LEFT JOIN History ON History.Term = Entries.Simplified "
+			+ "WHERE length(Entries.Simplified) = 2";
+
 		/// <summary>
 		/// Parameterless form, used by createEntry before any fields are read.
 		/// </summary>

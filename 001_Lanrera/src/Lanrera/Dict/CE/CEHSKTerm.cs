@@ -1,16 +1,16 @@
-using Lanrera.ViewModel;
-using System.Data.SQLite;
-using Lanrera.Util;
-using Lanrera.Resource;
+using Lanrera.Common;
 
 namespace Lanrera.Dict.CE
 {
 	public class CEHSKTerm : BaseTerm
 	{
+		public const string DB_ISADULT = Constants.FieldName.ISADULT;
+		public const string DB_REPLACEMENT = Constants.FieldName.REPLACEMENT;
+
 		/// <summary>
-		/// Has no setter, so it can only be assigned in a constructor.
+		/// The HSK level as the word lists group it, "HSK 1" to "HSK 6"; null for an unrated term.
 		/// </summary>
-		public string DispHSK { get; }
+		public string DispHSK { get { return HSK > 0 ? "HSK " + HSK : null; } }
 
 		public int HSK { get; set; }
 
