@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace ValraDor.Common
@@ -19,8 +20,39 @@ namespace ValraDor.Common
 		/// Maps a column name to its ordinal. Only named columns get an entry, so this map can hold
 		/// fewer entries than columnList.
 		/// </summary>
-		private Hashtable columnnLookupList = new Hashtable();
+		private Dictionary<string, int> columnnLookupList = new Dictionary<string, int>();
 		private bool caseSensitive;
+
+		/// <summary>
+		/// The columns in order, for derived collections.
+		/// </summary>
+		protected ArrayList InnerList { get { return this.columnList; } }
+
+		protected IList List { get { return this.columnList; } }
+
+		/// <summary>
+		/// The name-to-ordinal map: the same map as the lookup list.
+		/// </summary>
+		protected Dictionary<string, int> nameMap { get { return this.columnnLookupList; } }
+
+		public int IndexOf(String columnName)
+		{
+			return GetIndex(columnName);
+		}
+
+		public int IndexOfName(String columnName)
+		{
+			return GetIndex(columnName);
+		}
+
+		/// <summary>
+		/// Names the column at the ordinal; a null or empty name leaves it unnamed.
+		/// </summary>
+		protected void SetColumnName(int columnIndex, String columnName)
+		{
+			if (!String.IsNullOrEmpty(columnName))
+				this.columnnLookupList[columnName] = columnIndex;
+		}
 
 		/// <summary>
 		/// Gets a value indicating whether to indicate if a dataset is case-sensitive or not.
@@ -153,7 +185,7 @@ namespace ValraDor.Common
 				// if not already, find columnname via ordinal.
 				if (!this.columnnLookupList.ContainsValue(columnIndex))
 				{
-					DBColumn column = value as DBColumn;
+					DataReaderBase.DataReaderColumn column = value as DataReaderBase.DataReaderColumn;
 					if (column != null && column.ColumnName != null)
 					{
 						this.columnnLookupList.Add(column.ColumnName, columnIndex);
@@ -169,8 +201,8 @@ namespace ValraDor.Common
 		{
 			get
 			{
-				// An unknown name gives a null lookup, and unboxing that to int throws instead of
-				// returning -1 as GetIndex does.
+				// An unknown name throws KeyNotFoundException instead of returning -1 as GetIndex
+				// does.
 				int ordinal = (int)this.columnnLookupList[columnName];
 				return this.columnList[ordinal];
 			}

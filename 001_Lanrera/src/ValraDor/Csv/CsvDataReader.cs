@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.IO;
 using ValraDor.Common;
 
 namespace ValraDor.Csv
@@ -21,7 +22,18 @@ namespace ValraDor.Csv
         /// </summary>
         UserSettings settings;
 
+        /// <summary>
+        /// The parser the settings act on.
+        /// </summary>
+        readonly CsvReader csvReader = new CsvReader();
+
         #endregion
+
+        public CsvDataReader()
+        {
+            settings = new UserSettings(csvReader);
+            Columns = new ColumnCollection();
+        }
 
         #region -- Properties --
 
@@ -63,7 +75,16 @@ namespace ValraDor.Csv
         /// is checked for "value empty" before returning the value.</summary>
         /// <param name="i">The index of the column to check for empty.</param>
         /// <param name="columnValue">The column value returned as a string and passed through for reference.</param>
-        protected override bool IsDBNull(int i, string columnValue) { return true; }
+        protected override bool IsDBNull(int i, string columnValue) { return string.IsNullOrEmpty(columnValue); }
+
+        /// <summary>
+        /// Opens the CSV parser over the assigned data.
+        /// </summary>
+        protected override ReaderBase OpenReader(string data)
+        {
+            csvReader.Open(new StringReader(data ?? ""));
+            return csvReader;
+        }
 
         /// <summary>
         /// Add's the collection of column names to the DataReaderBase.Columns collection.
@@ -122,6 +143,7 @@ namespace ValraDor.Csv
             /// <param name="dataType">A string containing a valid SQL data type; ("string", "int", "double", "datetime")</param>
             public void Add(string dataType)
             {
+                Add(new Column { dataType = dataType });
             }
 
             /// <summary>
@@ -131,6 +153,7 @@ namespace ValraDor.Csv
             /// <param name="columnName">The name of the column.</param>
             public void Add(string dataType, string columnName)
             {
+                Add(new Column { dataType = dataType, columnName = columnName });
             }
 
             /// <summary>
@@ -139,8 +162,8 @@ namespace ValraDor.Csv
             /// <returns>The requested DataReaderColumn.</returns>
             public new Column this[string columnName]
             {
-                get { return null; }
-                set { }
+                get { return (Column)base[columnName]; }
+                set { base[columnName] = value; }
             }
 
             /// <summary>
@@ -149,8 +172,8 @@ namespace ValraDor.Csv
             /// <returns>The requested DataReaderColumn.</returns>
             public new Column this[int columnIndex]
             {
-                get { return null; }
-                set { }
+                get { return (Column)base[columnIndex]; }
+                set { base[columnIndex] = value; }
             }
 
             #endregion
@@ -195,7 +218,9 @@ namespace ValraDor.Csv
             /// through CsvDataReader.Settings.
             /// </summary>
             internal UserSettings(CsvReader csvReader)
-            {}
+            {
+                reader = csvReader;
+            }
 
             #endregion
 
@@ -205,8 +230,8 @@ namespace ValraDor.Csv
             /// Gets/Sets whether the input data includes a header row.</summary>
             public bool HasHeaders
             {
-                get { return true; }
-                set { }
+                get { return reader.HasHeaders; }
+                set { reader.HasHeaders = value; changed = true; }
             }
 
             /// <summary>
@@ -214,41 +239,40 @@ namespace ValraDor.Csv
             /// </summary>
             public bool TrimWhitespace
             {
-                get { return true; }
-                set { }
+                get { return reader.TrimWhitespace; }
+                set { reader.TrimWhitespace = value; changed = true; }
             }
 
             /// <summary>
             /// Gets/Sets the character used to delimit columns.</summary>
             public char Delimiter
             {
-                // A char property defaults to '\0', so that is its value until something assigns
-                // it.
-                get { return '\0'; }
-                set { }
+                // A comma until something assigns another.
+                get { return reader.Delimiter; }
+                set { reader.Delimiter = value; changed = true; }
             }
             /// <summary>
             /// Gets/Sets the character used to terminate each record.
             /// </summary>
             public char RecordDelimiter
             {
-                get { return '\0'; }
-                set { }
+                get { return reader.RecordDelimiter; }
+                set { reader.RecordDelimiter = value; changed = true; }
             }
 
             /// <summary>
             /// Gets/Sets the character used to qualifier a text-field in the data-stream; e.g. double-quote (&quot;) or single-quote (&apos;).</summary>
             public char TextQualifier
             {
-                get { return '\0'; }
-                set { }
+                get { return reader.TextQualifier; }
+                set { reader.TextQualifier = value; changed = true; }
             }
             /// <summary>
             /// When true, fields enclosed by <see cref="TextQualifier">text-qualifier</see> characters are read as single columns.</summary>
             public bool UseTextQualifier
             {
-                get { return true; }
-                set { }
+                get { return reader.UseTextQualifier; }
+                set { reader.UseTextQualifier = value; changed = true; }
             }
 
             /// <summary>
@@ -256,16 +280,16 @@ namespace ValraDor.Csv
             /// </summary>
             public char Comment
             {
-                get { return '\0'; }
-                set { }
+                get { return reader.Comment; }
+                set { reader.Comment = value; changed = true; }
             }
             /// <summary>
             /// When set, enables the parsing of comments.
             /// </summary>
             public bool UseComments
             {
-                get { return true; }
-                set { }
+                get { return reader.UseComments; }
+                set { reader.UseComments = value; changed = true; }
             }
 
             /// <summary>
@@ -273,24 +297,24 @@ namespace ValraDor.Csv
             /// </summary>
             public EscapeMode EscapeMode
             {
-                get { return default(EscapeMode); }
-                set { }
+                get { return reader.EscapeMode; }
+                set { reader.EscapeMode = value; changed = true; }
             }
 
             /// <summary>
             /// When set, causes the reader to ignore records that are null-empty or consist only of delimiter characters.</summary>
             public bool SkipEmptyRecords
             {
-                get { return true; }
-                set { }
+                get { return reader.SkipEmptyRecords; }
+                set { reader.SkipEmptyRecords = value; changed = true; }
             }
 
             /// <summary>
             /// When set, an exception is thrown if a reader exceeds maximum columns or field-size for a given record.</summary>
             public bool SafetySwitch
             {
-                get { return true; }
-                set { }
+                get { return reader.SafetySwitch; }
+                set { reader.SafetySwitch = value; changed = true; }
             }
 
             #endregion

@@ -1,23 +1,42 @@
 namespace ValraDor.FixedWidth;
 
+using System.IO;
 using ValraDor.Common;
 using ValraDor.Properties;
 
 public sealed class FixedWidthDataReader : DataReaderBase
 {
-    // Fields
-    private ColumnCollection _columns;
-
-    public ColumnCollection Columns
+    public new ColumnCollection Columns
     {
         get
         {
-            return this._columns;
+            return (ColumnCollection)base.Columns;
         }
         set
         {
-            this._columns = value;
+            base.Columns = value;
         }
+    }
+
+    /// <summary>
+    /// A fixed-width reader over the data, laid out by these columns; an unset padding character
+    /// reads as a space.
+    /// </summary>
+    protected override ReaderBase OpenReader(string data)
+    {
+        FixedWidthReader reader = new FixedWidthReader(new StringReader(data ?? ""));
+        for (int i = 0; i < Columns.Count; i++)
+        {
+            Column column = Columns[i];
+            reader.Columns.Add(new FixedWidthReader.Column(column.width)
+            {
+                Alignment = column.alignment,
+                PaddingChar = column.paddingChar == '\0' ? ' ' : column.paddingChar,
+                TrimPadding = column.trimPadding,
+                MinLength = column.minLength
+            }, column.ColumnName);
+        }
+        return reader;
     }
 
     public sealed class Column : DataReaderColumn

@@ -313,7 +313,7 @@ namespace ValraDor.FixedWidth
         /// List of all data columns
         /// </summary>
         [LicenseProvider(typeof(LicenseInfo))]
-        public class ColumnCollection : NamedColumnCollection
+        public partial class ColumnCollection : NamedColumnCollection
         {
             /// <summary>
             /// Adds a column to the file.
@@ -355,9 +355,8 @@ namespace ValraDor.FixedWidth
                 // call throw before the column is added.
                 if (!string.IsNullOrEmpty(columnName))
                     nameMap.Add(columnName, this.Count);
-                // The column's width at the time it is added is passed to the base collection
-                // together with the column.
-                base.Add(column, column.width);
+                // The name is already mapped above, so the base collection takes the column alone.
+                base.Add(column);
             }
 
 

@@ -15,7 +15,7 @@ namespace ValraDor.FixedWidth
     /// a flat fixed width file one row at a time or process
     /// an entire data table at once.
     /// </summary>
-    public sealed class FixedWidthWriter : Common.WriterBase
+    public sealed partial class FixedWidthWriter : Common.WriterBase
     {
         /// <summary>
         /// Created once per writer and exposed read-only through Settings, so callers change
@@ -194,11 +194,12 @@ namespace ValraDor.FixedWidth
             // unless the caller turns it on.
             if (this.settings.useRecordDelimiter)
             {
-                if (settings.recordDelimiter == null)
+                if (settings.recordDelimiter == '\0')
                     throw new ValraDorException("Cannot write record without specifying RecordDelimiter");
 
-                // The delimiter is written before the stream size is adjusted and the counters are
-                // reset, so it belongs to the record being ended.
+                // A short record is filled out first; the delimiter is written before the counters
+                // are reset, so it belongs to the record being ended.
+                AdjustStreamSize();
                 this.streamWriter.Write(settings.recordDelimiter.ToString());
             }
 

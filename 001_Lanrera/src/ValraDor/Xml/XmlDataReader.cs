@@ -137,11 +137,11 @@ namespace ValraDor.Xml
 		{
 			get
 			{
-				return this.columnCollection.inner as XmlDataReader.ColumnCollection;
+				return (XmlDataReader.ColumnCollection)base.Columns;
 			}
 			set
 			{
-				this.columnCollection.inner = value;
+				base.Columns = value;
 			}
 		}
 
@@ -160,19 +160,19 @@ namespace ValraDor.Xml
 		/// </summary>
 		protected override void Initialize(String[] names)
 		{
-			XmlRecordReader recordReader = new XmlRecordReader();
-			// Only the first name is opened. Initialize expects a column named "Rows" to exist, or
-			// the indexer lookup throws.
+			recordReader = new XmlRecordReader();
+			// Only the first name is opened: the XML text. Initialize expects a column named
+			// "Rows" to exist, or the indexer lookup throws.
 			recordReader.Open(names[0]);
 			String xpath = this.Columns["Rows"].Expression.Expression;
 
 			XmlNodeList result = recordReader.SelectNodes(xpath, this.Columns.nsManager);
 
-			// When the row path matches nothing, the row expression is replaced and a "default"
-			// prefix is registered.
+			// When the row path matches nothing, the document element becomes the one row and a
+			// "default" prefix is registered.
 			if (result.Count == 0)
 			{
-				this.Columns["Rows"].Expression = XPathExpression.Compile("!root[last()]");
+				this.Columns["Rows"].Expression = XPathExpression.Compile("/*[last()]");
 				this.Columns.nsManager.AddNamespace("default", "file://fake.url");
 			}
 
@@ -185,7 +185,13 @@ namespace ValraDor.Xml
 		/// </summary>
 		public static XmlDataReader Parse(String data, String xPath)
 		{
-            return null;
+			// The rows column comes first and the data is opened at once, so Settings is there; the
+			// caller adds the other columns before the first Read.
+			XmlDataReader reader = new XmlDataReader();
+			reader.Columns.Add("string", xPath, "Rows");
+			reader.AssignData(data);
+			reader.CreateColumns();
+			return reader;
 		}
 
 		/// <summary>
