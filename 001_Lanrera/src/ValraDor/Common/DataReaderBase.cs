@@ -90,6 +90,14 @@ namespace ValraDor.Common
         {
             if (!hasRecord)
                 throw new InvalidOperationException("There is no current record.");
+            return FieldValue(i);
+        }
+
+        /// <summary>
+        /// The current record's text for the column: by default the field at its ordinal.
+        /// </summary>
+        protected virtual string FieldValue(int i)
+        {
             return i < recordReader.CountRecordFields() ? recordReader[i] : null;
         }
 
@@ -262,6 +270,20 @@ namespace ValraDor.Common
         /// This collection, as derived collections name it.
         /// </summary>
         protected DataReaderColumnCollection m_columns { get { return this; } }
+
+        /// <summary>
+        /// Takes the columns of a sheet of the source (spreadsheets); nothing for text formats.
+        /// </summary>
+        public virtual void InitColumns(int sheet)
+        {
+        }
+
+        /// <summary>
+        /// Readies the columns for reading, once all are known.
+        /// </summary>
+        public virtual void InitReaders()
+        {
+        }
 
         public void Add(DataReaderBase.DataReaderColumn column)
         {

@@ -8,6 +8,50 @@ namespace ValraDor.Common
 	{
 		private UserSettings m_settings;
 
+		/// <summary>
+		/// The workbook reader the derived reader opens.
+		/// </summary>
+		protected SpreadsheetReader spreadsheet;
+
+		protected SpreadsheetDataReader()
+		{
+			m_columns = new ColumnCollection { owner = this };
+		}
+
+		protected override ReaderBase OpenReader(string data)
+		{
+			return spreadsheet;
+		}
+
+		protected int GetSheetCount() { return spreadsheet.SheetCount; }
+
+		protected int GetCurrentSheet() { return spreadsheet.CurrentSheet; }
+
+		protected void SetCurrentSheet(int sheet) { spreadsheet.CurrentSheet = sheet; }
+
+		internal WorkbookBase GetWorkbookData() { return spreadsheet.wkBook; }
+
+		protected void MoveToSheet(int sheet) { spreadsheet.CurrentSheet = sheet; }
+
+		/// <summary>
+		/// The current record's value of the column, read from the named or numbered (from 1)
+		/// column of the sheet; null when the sheet is not the current one or has no such value.
+		/// </summary>
+		protected object GetData(int sheet, int col)
+		{
+			if (sheet != GetCurrentSheet())
+				return null;
+			object source = m_columns[col].TableColumn;
+			if (source is int)
+				return (int)source - 1 < spreadsheet.CountRecordFields() ? spreadsheet[(int)source - 1] : null;
+			return spreadsheet[(string)source];
+		}
+
+		protected override string FieldValue(int i)
+		{
+			return (string)GetData(GetCurrentSheet(), i);
+		}
+
 		public UserSettings Settings
 		{
 			get{return m_settings;}
@@ -47,7 +91,7 @@ namespace ValraDor.Common
 
 		public string GetSheetName(int sheetIndex)
 		{
-			return this.GetWorkbookData().Sheets[sheetIndex].Name;			
+			return this.GetWorkbookData().SheetNames[sheetIndex];			
 		}
 
 		public string[] SheetNames
@@ -143,6 +187,27 @@ namespace ValraDor.Common
 		/// </summary>
 		public sealed class ColumnCollection : DataReaderColumnCollection
 		{
+			internal SpreadsheetDataReader owner;
+			private bool isFromHeaders;
+
+			/// <summary>
+			/// Records the sheet of each header the sheet brings first; with no columns added,
+			/// makes a text column of each.
+			/// </summary>
+			public override void InitColumns(int sheet)
+			{
+				if (sheet == 0)
+					isFromHeaders = Count == 0;
+				foreach (string header in owner.spreadsheet.Headers)
+				{
+					if (header == null || owner.tables.Contains(header))
+						continue;
+					owner.tables[header] = new Hashtable { { "Sheet", sheet } };
+					if (isFromHeaders)
+						Add("System.String", header);
+				}
+			}
+
 			new public Column this[int columnIndex]
 			{
 				get{return (Column)m_columns[columnIndex];}

@@ -36,6 +36,8 @@ namespace ValraDor.Common
 
       
         {
+            using (Stream inputStream = File.OpenRead(fileName))
+                Load(inputStream);
         }
 
         /// <summary>
@@ -45,6 +47,7 @@ namespace ValraDor.Common
         internal SpreadsheetReader(Stream inputStream)
             : base()
         {
+            Load(inputStream);
         }
 
         /// <summary>
@@ -67,12 +70,14 @@ namespace ValraDor.Common
         {
             get
             {
-                return 0;
+                return (ulong)Math.Max(recordIndex, 0);
             }
 
             set
             {
-
+                // Positions the reader so that the next ReadRecord reads the given record.
+                recordIndex = (int)value - 1;
+                ClearRecord();
             }
         }
 
@@ -83,7 +88,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return default(ValraDor.Common.SpreadsheetReader.UserSettings);
+                return userSettings;
             }
         }
 
@@ -91,7 +96,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return 0;
+                return headerLookup.Length;
             }
         }
 
@@ -99,12 +104,12 @@ namespace ValraDor.Common
         {
             get
             {
-                return default(string[]);
+                return (string[])headerLookup.Names.Clone();
             }
 
             set
             {
-
+                SetHeaders(value);
             }
         }
 
@@ -116,6 +121,10 @@ namespace ValraDor.Common
         internal void SettingChangedHandler(SpreadsheetReader.UserSettings.Setting setting, object previousValue
             , object newValue)
         {
+            if (setting == UserSettings.Setting.HasHeaders)
+                SelectSheet(sheetIndex);
+            else
+                SetHeaders(headerLookup.Names);
         }
 
         /// <summary>
@@ -124,6 +133,8 @@ namespace ValraDor.Common
         /// </summary>
         public void Reset()
         {
+            recordIndex = -1;
+            ClearRecord();
         }
 
         /// <summary>
@@ -133,7 +144,8 @@ namespace ValraDor.Common
         {
             get
             {
-                return default(string);
+                int index = GetIndex(headerName);
+                return index < 0 || index >= CountRecordFields() ? null : this[index];
             }
         }
 
@@ -145,7 +157,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return default(string);
+                return wkBook.Sheets[sheetIndex][record + FirstRecordRow, column];
             }
         }
 
@@ -156,7 +168,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return 0;
+                return wkBook.Count;
             }
         }
 
@@ -168,12 +180,14 @@ namespace ValraDor.Common
 
             get
             {
-                return 0;
+                return sheetIndex;
             }
 
             set
             {
-
+                if (value < 0 || value >= SheetCount)
+                    throw new ArgumentOutOfRangeException("value", value, "No such sheet.");
+                SelectSheet(value);
             }
         }
 
@@ -184,7 +198,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return 0;
+                return wkBook.Sheets[sheetIndex].GetLength(1);
             }
         }
 
@@ -195,7 +209,7 @@ namespace ValraDor.Common
         {
             get
             {
-                return 0;
+                return Math.Max(0, wkBook.Sheets[sheetIndex].GetLength(0) - FirstRecordRow);
             }
         }
 
@@ -214,7 +228,7 @@ namespace ValraDor.Common
 
         public string GetHeader(int columnIndex)
         {
-             return default(string);
+             return headerLookup.Names[columnIndex];
         }
 
         /// <summary>
@@ -228,7 +242,9 @@ namespace ValraDor.Common
         /// </returns>
         public int GetIndex(string headerName)
         {
-            return default(int);
+            // -1 when no column has the header.
+            object index = headerName == null ? null : headerLookup.Indexes[userSettings.caseSensitive ? headerName : headerName.ToLowerInvariant()];
+            return index == null ? -1 : (int)index;
         }
 
         /// <summary>
@@ -240,12 +256,13 @@ namespace ValraDor.Common
         /// </returns>
         public int GetSheetIndex(string sheetName)
         {
-            return default(int);
+            // -1 when no sheet has the name; its case is ignored.
+            return Array.FindIndex(wkBook.SheetNames, name => string.Equals(name, sheetName, StringComparison.OrdinalIgnoreCase));
         }
 
         public string GetSheetName(int sheetIndex)
         {
-            return default(string);
+            return wkBook.SheetNames[sheetIndex];
         }
 
         /// <summary>
@@ -255,15 +272,28 @@ namespace ValraDor.Common
         {
             get
             {
-                return default(string[]);
+                return (string[])wkBook.SheetNames.Clone();
             }
         }
 
         public DataTable Table
         {
+            // The current sheet as a table: one text column per header, one row per record.
             get
             {
-                return default(DataTable);
+                if (table == null)
+                {
+                    table = new DataTable(GetSheetName(sheetIndex));
+                    GenerateColumns(table);
+                    for (int record = 0; record < RecordCount; record++)
+                    {
+                        DataRow row = table.NewRow();
+                        for (int column = 0; column < ColumnCount && column < table.Columns.Count; column++)
+                            row[column] = this[record, column];
+                        table.Rows.Add(row);
+                    }
+                }
+                return table;
             }
         }
 
@@ -272,13 +302,23 @@ namespace ValraDor.Common
         /// </summary>
         public override bool ReadRecord()
         {
-
+            ClearRecord();
+            if (recordIndex + 1 >= RecordCount)
+                return false;
+            recordIndex++;
+            for (int column = 0; column < ColumnCount; column++)
+                AddField(this[recordIndex, column]);
             return true;
+        }
+
+        protected internal override string[] GetColumnNames()
+        {
+            return Headers;
         }
 
         protected override void Dispose(bool disposing)
         {
-
+            wkBook = null;
         }
 
         #endregion
@@ -310,6 +350,7 @@ namespace ValraDor.Common
         /// </summary>
         internal UserSettings()
         {
+            hasHeaders = true;
         }
 
         /// <summary>
@@ -318,18 +359,22 @@ namespace ValraDor.Common
         /// </summary>
         private void OnSettingChanged(Setting setting, object previousValue, object newValue)
         {
+            if (settingChanged != null)
+                settingChanged(setting, previousValue, newValue);
         }
 
         public bool CaseSensitive
         {
             get
             {
-                return true;
+                return caseSensitive;
             }
 
             set
             {
-
+                bool previous = caseSensitive;
+                caseSensitive = value;
+                OnSettingChanged(Setting.CaseSensitive, previous, value);
             }
         }
 
@@ -337,12 +382,14 @@ namespace ValraDor.Common
         {
             get
             {
-                return true;
+                return hasHeaders;
             }
 
             set
             {
-
+                bool previous = hasHeaders;
+                hasHeaders = value;
+                OnSettingChanged(Setting.HasHeaders, previous, value);
             }
         }
 
@@ -354,10 +401,12 @@ namespace ValraDor.Common
         {
             add
             {
+                settingChanged += value;
             }
 
             remove
             {
+                settingChanged -= value;
             }
         }
 

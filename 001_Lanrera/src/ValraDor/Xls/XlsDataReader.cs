@@ -10,5 +10,16 @@ namespace ValraDor.Xls
         public XlsDataReader()
         {
         }
+
+        public XlsDataReader(string fileName)
+        {
+            this.fileName = fileName;
+            spreadsheet = new XlsReader(fileName);
+        }
+
+        public XlsDataReader(System.IO.Stream inputStream)
+        {
+            spreadsheet = new XlsReader(inputStream);
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace ValraDor.Xls
     ///	Provides functionality for reading from a MS Excel document.
     /// </summary>
     [LicenseProvider(typeof(sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
-    public sealed class XlsReader : SpreadsheetReader
+    public sealed partial class XlsReader : SpreadsheetReader
     {
         /// <summary>
         ///	Initializes a new instance of the <see cref="XlsReader"/> class

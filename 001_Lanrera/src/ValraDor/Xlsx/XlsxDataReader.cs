@@ -1,6 +1,5 @@
 using System.Data;
 using ValraDor.Xlsx.Zip;
-using ValraDor.Xlsx.Xslx;
 using ValraDor.Common;
 
 namespace ValraDor.Xlsx
@@ -11,5 +10,15 @@ namespace ValraDor.Xlsx
     /// </summary>
     public sealed class XlsxDataReader : SpreadsheetDataReader
     {
+        public XlsxDataReader(string fileName)
+        {
+            this.fileName = fileName;
+            spreadsheet = new XlsxReader(fileName);
+        }
+
+        public XlsxDataReader(System.IO.Stream inputStream)
+        {
+            spreadsheet = new XlsxReader(inputStream);
+        }
     }
 }

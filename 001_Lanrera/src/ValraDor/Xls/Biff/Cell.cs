@@ -14,6 +14,10 @@ namespace ValraDor.Xls.Biff
 		/// <summary>Colum Number (cell)</summary>
 		public int Column;
 
+		protected Cell()
+		{
+		}
+
 		/// <summary>
 		/// BLANK Record.
 		/// </summary>

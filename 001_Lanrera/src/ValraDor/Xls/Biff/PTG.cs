@@ -150,5 +150,9 @@ namespace ValraDor.Xls.Biff
 
         protected PTG(){}
 
+        protected PTG(byte[] data, int offset, WorkbookGlobals globals)
+        {
+        }
+
 	}
 }

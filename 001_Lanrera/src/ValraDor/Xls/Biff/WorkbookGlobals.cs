@@ -24,6 +24,7 @@ namespace ValraDor.Xls.Biff
 		public SST SST = null;
 		public bool Use1904 = false;
 		public Encoding Encoding = Encoding.GetEncoding(1252);
+		public int CodePage = 1252;
 		public ArrayList XF = new ArrayList();
 		public Hashtable Formats = new Hashtable();
         

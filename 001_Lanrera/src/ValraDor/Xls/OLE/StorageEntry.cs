@@ -25,6 +25,10 @@ namespace ValraDor.Xls.OLE
 		/// </summary>
 		private SortedList children;
 
+		public StorageEntry() : base(EntryType.Storage)
+		{
+		}
+
 		public void Add(DirectoryEntry entry, string name)
 		{
 

@@ -8,6 +8,10 @@ namespace ValraDor.Xls.OLE
 		/// </summary>
 		private byte[] data;
 
+		public StreamEntry() : base(EntryType.Stream)
+		{
+		}
+
 		public byte[] Data
 		{
 			get

@@ -9,6 +9,11 @@ namespace ValraDor.Xls.Biff.Cells
 	{
 		private ArrayList _values;
 
+		public MulRK(byte[] data, int offset, int size) : base(data, offset, size)
+		{
+			_values = new ArrayList();
+		}
+
 		public int Count
 		{
 			get

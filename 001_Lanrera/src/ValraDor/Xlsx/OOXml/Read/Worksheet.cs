@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.XPath;
 
-using ValraDor.Xlsx.OOXml.Common;
 
 namespace ValraDor.Xlsx.OOXml.Read
 {

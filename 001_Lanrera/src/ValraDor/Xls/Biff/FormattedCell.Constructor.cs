@@ -1,0 +1,9 @@
+namespace ValraDor.Xls.Biff
+{
+	internal partial class FormattedCell
+	{
+		protected FormattedCell()
+		{
+		}
+	}
+}
