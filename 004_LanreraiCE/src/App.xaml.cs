@@ -2,7 +2,6 @@ namespace Lanrera.iCE
 {
     using System;
     using System.Windows;
-    using Lanrera.Reader.Common;
     using Lanrera.Reader.WPF;
     using System.Collections.Generic;
     using Lanrera.Common;

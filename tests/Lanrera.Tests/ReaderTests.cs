@@ -4,6 +4,8 @@ using System.Linq;
 using Lanrera.Capture;
 using Lanrera.Dict;
 using Lanrera.Reader;
+using Lanrera.Reader.Models;
+using log4net;
 using Xunit;
 using Status = Lanrera.Reader.BaseReader.ReaderStatus;
 
@@ -130,6 +132,49 @@ namespace Lanrera.Tests
             Assert.Equal(new[] { "IsTouchOn", "IsScanEnabled", "Status" }, changed);
             Assert.Equal("Ready", reader.Status);
             Assert.False(((IReader)reader).IsTouchOn);
+        }
+    
+
+        [Fact]
+        public void StartSubscribesTheStatusEventsAndLogsToTheView()
+        {
+            ReaderStart.SubscribeReaderEvents();
+            try
+            {
+                Assert.Equal(Status.Failed, BaseReader.SetReaderStatus(Status.Failed, "no page"));
+                Assert.True(BaseReader.SnackCaptured(capture, "captured"));
+                Assert.True(BaseReader.SetCaptureConfig(capture));
+                Assert.False(BaseReader.SaveCaptureConfig(null));
+            }
+            finally
+            {
+                ReaderStart.UnsubscribeReaderEvents();
+            }
+            Assert.Throws<NullReferenceException>(() => BaseReader.SetReaderStatus("x"));
+
+            var lines = new List<string>();
+            Action<string> view = lines.Add;
+            LogAppender.Rendered += view;
+            try
+            {
+                var options = new AppOptions { BrowserLevel = LoggingLevel.WARN, ConsoleLevel = LoggingLevel.OFF };
+                ReaderStart.ConfigureLogging(options, null);
+                var log = LogManager.GetLogger(typeof(ReaderTests));
+                log.Info("quiet");
+                log.Error("shown");
+                Assert.Single(lines);
+                Assert.Contains("ERROR", lines[0]);
+                Assert.Contains("shown", lines[0]);
+
+                options.NoLog = true;
+                ReaderStart.ConfigureLogging(options, null);
+                log.Error("silenced");
+                Assert.Single(lines);
+            }
+            finally
+            {
+                LogAppender.Rendered -= view;
+            }
         }
     }
 }

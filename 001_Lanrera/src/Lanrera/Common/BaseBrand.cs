@@ -4,7 +4,7 @@ using System.Windows.Media;
 
 namespace Lanrera.Common
 {
-    public abstract class BaseBrand : Data
+    public abstract class BaseBrand : Data, IBrand
     {
 
         protected BaseBrand() { }

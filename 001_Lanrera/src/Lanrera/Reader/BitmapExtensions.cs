@@ -17,7 +17,15 @@ namespace Lanrera.Reader
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static BitmapSource ToBitmapSource(this Bitmap source)
         {
-            return null;
+            IntPtr hBitmap = source.GetHbitmap();
+            try
+            {
+                return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
 
         /// <summary>

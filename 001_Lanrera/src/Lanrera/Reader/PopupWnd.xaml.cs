@@ -24,6 +24,7 @@ namespace Lanrera.Reader
         #region[Constructor(s)/Destructor]
         public PopupWnd()
         {
+            DataContextChanged += (sender, e) => PopupWnd_DataContextChanged(this, e);
         }
         #endregion
 

@@ -7,7 +7,6 @@ using System.Windows.Automation;
 
 
 using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.Views;
 using Lanrera.Controls;
 
 namespace Lanrera.Reader

@@ -1,5 +1,6 @@
 using Lanrera.Reader.CE;
 using Lanrera.Reader.CE.Models;
+using Lanrera.Reader.WPF;
 using System;
 using System.Configuration;
 using System.Windows;

@@ -176,6 +176,7 @@ namespace Lanrera.Controls.Licensing
             bBuy = new Button();
             bSkip = new Button();
             bHelp = new Button();
+            tbLicenseKey = new TextBox();
 
             // Handlers are attached once here. Calling this method again replaces the buttons, and
             // the previous buttons keep their handlers.

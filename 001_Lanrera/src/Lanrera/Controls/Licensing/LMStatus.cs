@@ -8,5 +8,10 @@ namespace Lanrera.Controls.Licensing
         Neutral,
         Good,
         Bad,
+        unregisteredTrial,
+        registeredTrial,
+        subscription,
+        perpetual,
+        expired,
     }
 }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using Lanrera.Common.Diagnostics;
 
 namespace Lanrera.Reader.CE
 {

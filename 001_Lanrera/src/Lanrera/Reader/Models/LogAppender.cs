@@ -1,5 +1,6 @@
 using log4net.Appender;
 using log4net.Core;
+using System;
 using System.Windows.Threading;
 
 namespace Lanrera.Reader.Models
@@ -10,10 +11,15 @@ namespace Lanrera.Reader.Models
 	public class LogAppender : AppenderSkeleton
 	{
 		/// <summary>
-		/// Assigned from outside; nothing in this class reads it, and Append discards every event,
-		/// so setting it has no effect on log output.
+		/// The log view's dispatcher: each rendered event is handed on through it. Without one,
+		/// events are handed on at once.
 		/// </summary>
 		public Dispatcher _dispatcher;
+
+		/// <summary>
+		/// Receives each rendered event; the log view appends it to its text box.
+		/// </summary>
+		public static event Action<string> Rendered;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="LogAppender" /> class.
@@ -29,6 +35,14 @@ namespace Lanrera.Reader.Models
 		/// <param name="loggingEvent">log event</param>
 		protected override void Append(LoggingEvent loggingEvent)
 		{
+			Action<string> rendered = Rendered;
+			if (rendered == null)
+				return;
+			string text = RenderLoggingEvent(loggingEvent);
+			if (_dispatcher == null)
+				rendered(text);
+			else
+				_dispatcher.BeginInvoke(rendered, text);
 		}
 	}
 }

@@ -13,6 +13,7 @@ namespace Lanrera.Reader.Views
             // Loads the control's markup, so it must run before any element declared in it is
             // used.
             this.InitializeComponent();
+            Models.LogAppender.Rendered += logText.AppendText;
         }
     }
 }

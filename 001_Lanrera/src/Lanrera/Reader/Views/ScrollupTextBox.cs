@@ -5,10 +5,12 @@ namespace Lanrera.Reader.Views
     public class ScrollupTextBox : TextBox
     {
         /// <summary>
-        /// Does not call the base method, so the TextChanged event is never raised for this box.
+        /// Raises TextChanged, then scrolls to the end so the latest line shows.
         /// </summary>
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
+            base.OnTextChanged(e);
+            ScrollToEnd();
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using Lanrera.Reader.Properties;
-using Lanrera.Reader.Model.Settings;
-using Lanrera.Reader.Logic;
-using Lanrera.Reader.BaseLogic.Audio;
 using System.Windows;
+using SpeechSettings = Lanrera.Speech.Properties.Settings;
 
 namespace Lanrera.Reader.Views.Settings
 {
@@ -16,24 +14,35 @@ namespace Lanrera.Reader.Views.Settings
 
         public AdvancedSettingsView()
         {
+            InitializeComponent();
+            LoadSettings();
         }
 
         /// <summary>
-        /// The XAML attaches no Click handler, so this runs only if wired up elsewhere.
+        /// Lets the user choose the folder of the LAME encoder.
         /// </summary>
         private void buttonLameDir_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            using (var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = lameFolder.Text })
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    lameFolder.Text = dialog.SelectedPath;
         }
 
         private void LoadSettings()
         {
+            lameFolder.Text = SpeechSettings.Default.LameFolder;
+            _settingsLoaded = true;
         }
 
         /// <summary>
-        /// The XAML attaches no Click handler to okButton, so this runs only if wired elsewhere.
+        /// Saves the LAME folder, once the settings were loaded.
         /// </summary>
         private void ButtonOk_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            if (!_settingsLoaded)
+                return;
+            SpeechSettings.Default.LameFolder = lameFolder.Text;
+            SpeechSettings.Default.Save();
         }
     }
 }

@@ -2,9 +2,7 @@ using System.IO;
 using System.Speech.Synthesis;
 using System.Windows;
 using System.Windows.Controls;
-using Lanrera.Classes.Helpers;
-using Lanrera.Helpers;
-using Lanrera.Reader.Classes.Utility;
+using SpeechSettings = Lanrera.Speech.Properties.Settings;
 
 namespace Lanrera.Reader.Views.Settings
 {
@@ -23,14 +21,24 @@ namespace Lanrera.Reader.Views.Settings
             selectFolder();
         }
 
+        /// <summary>
+        /// Lets the user choose the folder the speech files are saved in.
+        /// </summary>
+        private void selectFolder()
+        {
+            using (var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = saveFile.Text })
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    saveFile.Text = dialog.SelectedPath;
+        }
+
         private void openFolderLocation_Click(object sender, RoutedEventArgs e)
         {
-            Utility.OpenDirectory(Configuration.SpeechFolder);
+            Utility.OpenDirectory(SpeechSettings.Default.SpeechTempFolder);
         }
 
         private void resetFolderLocation_Click(object sender, RoutedEventArgs e)
         {
-            saveFile.Text = Configuration.SpeechFolder;
+            saveFile.Text = SpeechSettings.Default.SpeechTempFolder;
         }
 
         private void clearSpeechFolder_Click(object sender, RoutedEventArgs e)

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanrera.Helpers;
-using Lanrera.Reader.Classes.Utility;
 
 namespace Lanrera.Reader.Views.Settings
 {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Globalization;
 using Xceed.Wpf.DataGrid;
@@ -41,7 +42,10 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
             public int Compare(object x, object y)
             {
-                return 0;
+                // Ranked groups come in rank order, unranked ones after them.
+                int rankA = whichGroupMap.Contains(x) ? (int)whichGroupMap[x] : int.MaxValue;
+                int rankB = whichGroupMap.Contains(y) ? (int)whichGroupMap[y] : int.MaxValue;
+                return rankA.CompareTo(rankB);
             }
 
             #endregion IComparer
@@ -69,12 +73,12 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
         #region Constructors
 
-        public DateGroupDescription() : base() { }
+        public DateGroupDescription() : base() { SortComparer = sorter; }
 
         /// <summary>
         /// propertyName names the item property whose value this description groups by.
         /// </summary>
-        public DateGroupDescription(string propertyName) : base(propertyName) { }
+        public DateGroupDescription(string propertyName) : base(propertyName) { SortComparer = sorter; }
 
         #endregion Constructors
 
@@ -82,7 +86,18 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
         public override object GroupNameFromItem(object item, int level, CultureInfo cultureInfo)
         {
-            return null;
+            // The group of the item's date, counted back from today; weeks start on Monday.
+            object value = base.GroupNameFromItem(item, level, cultureInfo);
+            if (!(value is DateTime))
+                return "Older";
+            DateTime date = ((DateTime)value).Date, today = DateTime.Today;
+            DateTime monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            if (date == today) return "Today";
+            if (date == today.AddDays(-1)) return "Yesterday";
+            if (date >= monday) return "This week";
+            if (date >= monday.AddDays(-7)) return "Last week";
+            if (date.Year == today.Year && date.Month == today.Month) return "This month";
+            return "Older";
         }
 
         #endregion Overrides

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Globalization;
-using Lanrera.Reader.CE.Services;
 using Lanrera.Reader.CE.Models.DB;
 using Xceed.Wpf.DataGrid;
 
@@ -13,13 +12,14 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
     {
         private static HskComparer comparer = new HskComparer();
 
-        public HSKGroupDescription() : base() { }
+        public HSKGroupDescription() : base() { SortComparer = comparer; }
 
-        public HSKGroupDescription(string propertyName) : base(propertyName) { }
+        public HSKGroupDescription(string propertyName) : base(propertyName) { SortComparer = comparer; }
 
         public override object GroupNameFromItem(object item, int level, CultureInfo cultureInfo)
         {
-            return null;
+            // The item's HSK label ("HSK 1" to "HSK 6"); unrated items fall under AllLemmas.
+            return base.GroupNameFromItem(item, level, cultureInfo) as string ?? "AllLemmas";
         }
 
         #region HSKComparer
@@ -44,7 +44,10 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
             public int Compare(object a, object b)
             {
-                return 0;
+                // Ranked groups come in rank order, unranked ones after them.
+                int rankA = GroupNameDictionary.Contains(a) ? (int)GroupNameDictionary[a] : int.MaxValue;
+                int rankB = GroupNameDictionary.Contains(b) ? (int)GroupNameDictionary[b] : int.MaxValue;
+                return rankA.CompareTo(rankB);
             }
         }
         #endregion

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Linq;
 using System.Globalization;
-using Lanrera.Reader.CE.Services;
 using Lanrera.Reader.CE.Models.DB;
 using Xceed.Wpf.DataGrid;
 
@@ -11,9 +10,9 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
     {
         private static SeenComparer comparer = new SeenComparer();
 
-        public SeenGroupDescription() : base() { }
+        public SeenGroupDescription() : base() { SortComparer = comparer; }
 
-        public SeenGroupDescription(string propertyName) : base(propertyName) { }
+        public SeenGroupDescription(string propertyName) : base(propertyName) { SortComparer = comparer; }
 
         public override object GroupNameFromItem(object item, int level, CultureInfo cultureInfo)
         {
@@ -47,7 +46,10 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
             public int Compare(object a, object b)
             {
-                return 0;
+                // Ranked groups come in rank order, unranked ones after them.
+                int rankA = GroupNameDictionary.Contains(a) ? (int)GroupNameDictionary[a] : int.MaxValue;
+                int rankB = GroupNameDictionary.Contains(b) ? (int)GroupNameDictionary[b] : int.MaxValue;
+                return rankA.CompareTo(rankB);
             }
         }
         #endregion

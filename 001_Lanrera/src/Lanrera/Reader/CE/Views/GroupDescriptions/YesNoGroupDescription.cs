@@ -14,12 +14,12 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
         /// </summary>
         private static YesNoComparer yesNoComparer = new YesNoComparer();
 
-        public YesNoGroupDescription() : base() { }
-        public YesNoGroupDescription(string propertyName) : base(propertyName) { }
+        public YesNoGroupDescription() : base() { SortComparer = yesNoComparer; }
+        public YesNoGroupDescription(string propertyName) : base(propertyName) { SortComparer = yesNoComparer; }
 
         public override object GroupNameFromItem(object item, int level, CultureInfo cultureInfo)
         {
-            return null;
+            return base.GroupNameFromItem(item, level, cultureInfo) is true ? "Yes" : "No";
         }
 
         /// <summary>
@@ -42,7 +42,10 @@ namespace Lanrera.Reader.CE.Views.GroupDescriptions
 
             public int Compare(object a, object b)
             {
-                return 0;
+                // Ranked groups come in rank order, unranked ones after them.
+                int rankA = sortValueForYesNo.Contains(a) ? (int)sortValueForYesNo[a] : int.MaxValue;
+                int rankB = sortValueForYesNo.Contains(b) ? (int)sortValueForYesNo[b] : int.MaxValue;
+                return rankA.CompareTo(rankB);
             }
         }
     }

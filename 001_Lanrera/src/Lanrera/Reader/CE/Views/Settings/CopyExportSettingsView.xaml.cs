@@ -1,6 +1,5 @@
 using Lanrera.Reader.CE.Properties;
 using Lanrera.Reader.CE.Rubify;
-using Lanrera.Reader.CE.Spell;
 using System.Windows.Controls;
 using Xceed.Wpf.DataGrid;
 
@@ -21,18 +20,18 @@ namespace Lanrera.Reader.CE.Views.Settings
             // found in its items. A saved font missing from the list leaves the box with no
             // selection.
             rubyWordComboBox.ItemsSource = RubifyHelper.GetFontNames();
-            rubyWordComboBox.SelectedItem = Settings.Default.ExportAnkiRubyWordFont;
+            rubyWordComboBox.SelectedItem = Properties.Settings.Default.ExportAnkiRubyWordFont;
 
             rubyWordSizeComboBox.ItemsSource = RubifyHelper.GetFontSizes();
-            rubyWordSizeComboBox.SelectedItem = Settings.Default.ExportAnkiRubyWordFontSize;
+            rubyWordSizeComboBox.SelectedItem = Properties.Settings.Default.ExportAnkiRubyWordFontSize;
 
             // The kana boxes get their own lists, so each of the four combo boxes keeps its choice
             // apart from the others.
             rubyFontComboBox.ItemsSource = RubifyHelper.GetFontNames();
-            rubyFontComboBox.SelectedItem = Settings.Default.ExportAnkiRubyKanaFont;
+            rubyFontComboBox.SelectedItem = Properties.Settings.Default.ExportAnkiRubyKanaFont;
 
             rubySizeComboBox.ItemsSource = RubifyHelper.GetFontSizes();
-            rubySizeComboBox.SelectedItem = Settings.Default.ExportAnkiRubyKanaFontSize;
+            rubySizeComboBox.SelectedItem = Properties.Settings.Default.ExportAnkiRubyKanaFontSize;
 
             helpButton.IsEnabled = false;
         }

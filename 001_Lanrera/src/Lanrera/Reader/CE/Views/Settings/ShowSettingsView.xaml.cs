@@ -1,5 +1,4 @@
 using Lanrera.Reader.CE.Rubify;
-using Lanrera.Reader.CE.Spell;
 using System.Windows.Controls;
 using Xceed.Wpf.DataGrid;
 
