@@ -62,6 +62,7 @@ namespace Lanrera.Tests
             var progress = new List<int>();
             dict.ProgressChanged += (s, e) => progress.Add(e.ProgressPercentage);
             Assert.Throws<DictNotReadyException>(() => dict.Lookup("中", 10, 0));
+            Assert.Throws<DictNotReadyException>(() => dict.ClearHistory());
             dict.Init(true);
             Assert.Equal(new[] { 0, 100 }, progress);
             Assert.True(dict.IsEmpty);

@@ -18,6 +18,7 @@ namespace Lanrera.Dict
     {
         private bool isOn = true;
         private bool isReady;
+        private bool isInitializing;
 
         protected UserDict()
         {
@@ -192,9 +193,17 @@ namespace Lanrera.Dict
                 File.Delete(DBPath);
             if (!File.Exists(DBPath))
                 SQLiteConnection.CreateFile(DBPath);
-            using (var stream = typeof(UserDict).Assembly.GetManifestResourceStream("Lanrera.Dict.UserDict.sql"))
-            using (var reader = new StreamReader(stream))
-                execute(reader.ReadToEnd());
+            isInitializing = true;
+            try
+            {
+                using (var stream = typeof(UserDict).Assembly.GetManifestResourceStream("Lanrera.Dict.UserDict.sql"))
+                using (var reader = new StreamReader(stream))
+                    execute(reader.ReadToEnd());
+            }
+            finally
+            {
+                isInitializing = false;
+            }
             Fields.Clear();
             generateDefaultFields();
             ResetTerm();
@@ -439,9 +448,12 @@ namespace Lanrera.Dict
 
         #region Database
 
+        /// <summary>
+        /// A connection to the database, once Init has readied it.
+        /// </summary>
         private SQLiteConnection open()
         {
-            if (!IsReady && !File.Exists(DBPath ?? ""))
+            if (!IsReady && !isInitializing)
                 throw new DictNotReadyException();
             var dbcon = new SQLiteConnection(ConnectionString);
             dbcon.Open();
@@ -475,8 +487,6 @@ namespace Lanrera.Dict
         /// </summary>
         private Terms query(string where, string orderBy, int limit, int offset, params SQLiteParameter[] parameters)
         {
-            if (!IsReady)
-                throw new DictNotReadyException();
             var terms = new Terms();
             var byHeadword = new Dictionary<string, ITerm>();
             string sql = "SELECT * FROM (" + getSelectSql() + ") WHERE " + where + " ORDER BY " + orderBy + " LIMIT @limit OFFSET @offset";

@@ -6,7 +6,7 @@ namespace Lanrera.Reader
 {
     /// <summary>
     /// The reader's main window, showing the reader's settings; it keeps the list of the
-    /// reader's other open windows.
+    /// reader's open popups.
     /// </summary>
     public class MainWnd : ReaderWnd
     {
@@ -18,8 +18,6 @@ namespace Lanrera.Reader
             DataContext = reader;
             Content = new ReaderSettingsView(reader);
         }
-
-        public static IReadOnlyList<Window> ActiveWindows { get { return activeWindows; } }
 
         public static void AddActiveWindow(Window window)
         {
