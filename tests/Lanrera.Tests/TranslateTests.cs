@@ -30,7 +30,8 @@ namespace Lanrera.Tests
         [Fact]
         public async Task TokenIsIssuedForGoodCredentialsRenewedAndRefusedOtherwise()
         {
-            using (new TranslatorTokenServiceStandIn("reader", "s3cret", 1, 47811))
+            var service = new TranslatorTokenServiceStandIn("reader", "s3cret", 1, 47811);
+            try
             {
                 using (var auth = await AdmAuthentication.CreateAsync("reader", "s3cret"))
                 {
@@ -38,9 +39,20 @@ namespace Lanrera.Tests
                     Assert.Equal(32, first.access_token.Length);
                     Assert.Equal("1", first.expires_in);
                     Assert.True(SpinWait.SpinUntil(() => auth.GetAccessToken().access_token != first.access_token, 10000));
+
+                    // While the service is away, renewals fail and are retried until it is back.
+                    service.Dispose();
+                    Thread.Sleep(2000);
+                    var kept = auth.GetAccessToken();
+                    service = new TranslatorTokenServiceStandIn("reader", "s3cret", 1, 47811);
+                    Assert.True(SpinWait.SpinUntil(() => auth.GetAccessToken().access_token != kept.access_token, 10000));
                 }
                 var error = await Assert.ThrowsAsync<WebException>(() => AdmAuthentication.CreateAsync("reader", "wrong"));
                 Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)error.Response).StatusCode);
+            }
+            finally
+            {
+                service.Dispose();
             }
         }
     }
