@@ -54,9 +54,7 @@ namespace ValraDor.Common
                 }
                 while (excel.NextResult());
             }
-            wkBook = new Workbook { Sheets = sheets.ToArray(), SheetNames = names.ToArray(), Count = sheets.Count, SheetLookup = new Hashtable() };
-            for (int i = 0; i < names.Count; i++)
-                wkBook.SheetLookup[names[i]] = i;
+            wkBook = new Workbook { Sheets = sheets.ToArray(), SheetNames = names.ToArray(), Count = sheets.Count };
             SelectSheet(0);
         }
 

@@ -9,7 +9,7 @@ namespace Lanrera.Reader.CE
     /// </summary>
     public class App : Application
     {
-        public AppViewModel ViewModel { get; protected set; } = new AppViewModel();
+        public AppViewModel ViewModel { get; } = new AppViewModel();
     }
 
     /// <summary>

@@ -11,9 +11,9 @@ namespace Lanrera.Reader.CE
     {
         protected override void OnStartup(StartupEventArgs e)
         {
-            // Unlicensed, BrandHost's licence check ends the start here.
+            // Unlicensed, BrandHost's licence check ends the start here. The view model the brand
+            // fills is App's own.
             var brandHost = new BrandHost { Brands = new List<IBrand>() };
-            ViewModel = new AppViewModel();
             InitBranding(brandHost);
             base.OnStartup(e);
         }
