@@ -76,12 +76,16 @@ namespace Lanrera.Tests
             var found = dict.Lookup("中", 10, 0);
             Assert.Equal(new[] { "中", "中国" }, found.Select(t => t.Term));
             Assert.Equal(new[] { "middle", "to hit" }, found[0].Items.Select(e => e.Definition));
+            Assert.Equal(new[] { "1. middle", "2. to hit" }, found[0].Items.Cast<BaseEntry>().Select(e => e.DisplayDef));
+            Assert.Equal("1. China", ((BaseEntry)found[1].Items.Single()).DisplayDef);
             Assert.Empty(dict.Lookup("", 10, 0));
             Assert.Empty(dict.Lookup("猫", 10, 0));
             dict.IsLookupTraditional = true;
             Assert.Equal(new[] { "中国" }, dict.Lookup("中國", 10, 0).Select(t => t.Term));
 
-            Assert.Equal(new[] { "中", "国" }, dict.Select(2, 2).Select(t => t.Term));
+            // Paging counts headwords, each with all its entries.
+            Assert.Equal(new[] { "国", "人" }, dict.Select(2, 2).Select(t => t.Term));
+            Assert.Equal(new[] { "middle", "to hit" }, dict.Select(1, 1).Single().Items.Select(e => e.Definition));
 
             Terms terms;
             var best = dict.Scan("我是中國人", 2, out terms);
@@ -97,7 +101,8 @@ namespace Lanrera.Tests
             dict.IsReturnUnmatchedOnAnnotate = true;
             Assert.Equal(new[] { "我", "是", "中国", "人" }, dict.Annotate("我是中國人", false).Select(t => t.Term));
 
-            var middle = dict.Lookup("中", 1, 0)[0];
+            var middle = dict.Lookup("中", 1, 0).Single();
+            Assert.Equal(2, middle.Items.Count);
             Assert.Equal("国", dict.GetNextTerm(middle).Term);
             Assert.Equal("中国", dict.GetPrevTerm(middle).Term);
             Assert.Null(dict.GetPrevTerm(dict.GetPrevTerm(middle)));
@@ -142,11 +147,13 @@ namespace Lanrera.Tests
         {
             var dict = Create<CEDict>();
             var person = (CEHSKRatedEntry)dict.Lookup("人", 1, 0)[0].Items[0];
-            Assert.True(dict.UpdateEntry(person.EntryId, "人", "人", "ren2", "human being"));
+            Assert.True(dict.UpdateEntry(person.RowId, "人", "人", "ren2", "human being"));
             Assert.Equal("human being", dict.Lookup("人", 1, 0)[0].Items[0].Definition);
             Assert.False(dict.UpdateEntry(999, "貓", "猫", "mao1", "cat"));
+            Assert.False(dict.UpdateEntry(person.RowId, null, "人", "ren2", "person"));
+            Assert.False(dict.IsUpdateLocked);
 
-            dict.DeleteEntry(person.EntryId);
+            dict.DeleteEntry(person.RowId);
             Assert.Empty(dict.Lookup("人", 1, 0));
             Assert.True(dict.IsEdictUpdated);
             Assert.False(dict.IsUpdateLocked);
@@ -183,18 +190,29 @@ namespace Lanrera.Tests
         public void RatedAndBigramDictionariesReadTheirColumns()
         {
             var rated = Create<CEHSKRatedDict>();
+            Assert.True(rated.AddEntry("學生", "学生", "xue2 sheng5", "student"));
+            Assert.True(rated.AddEntry("先生", "先生", "xian1 sheng5", "mister"));
             Execute("UPDATE Entries SET HSK = 1, IsAdult = 1, Replacement = '華', BigramFreq = 42, MutualInfo = 3.5 WHERE Simplified = '中国'");
             Execute("UPDATE Entries SET HSK = 2 WHERE Simplified = '人'");
+            Execute("UPDATE Entries SET HSK = 1, BigramFreq = 120 WHERE Simplified = '学生'");
+            Execute("UPDATE Entries SET BigramFreq = 300 WHERE Simplified = '先生'");
             var terms = rated.Select(10, 0);
-            Assert.Equal(new[] { "中国", "人" }, terms.Select(t => t.Term));
-            Assert.Equal(new[] { "HSK 1", "HSK 2" }, terms.Cast<CEHSKTerm>().Select(t => t.DispHSK));
+            Assert.Equal(new[] { "中国", "人", "学生" }, terms.Select(t => t.Term));
+            Assert.Equal(new[] { "HSK 1", "HSK 2", "HSK 1" }, terms.Cast<CEHSKTerm>().Select(t => t.DispHSK));
             var entry = (CEHSKRatedEntry)terms[0].Items[0];
             Assert.True(entry.IsAdult);
             Assert.Equal("華", entry.Replacement);
+            // Counts and neighbours keep to the rated words: 中 and 国 lie between 中国 and 人.
+            Assert.Equal(3, rated.TermCount);
+            Assert.Equal(3, rated.EntryCount);
+            Assert.Equal("人", rated.GetNextTerm(terms[0]).Term);
+            Assert.Equal("中国", rated.GetPrevTerm(terms[1]).Term);
 
             var bigrams = new CEHSKRBigramDict { DBPath = path };
             bigrams.Init(false);
-            var bigram = (CEHSKRBigramEntry)bigrams.Select(10, 0).Single().Items.Single();
+            var listed = bigrams.Select(10, 0);
+            Assert.Equal(new[] { "学生", "中国" }, listed.Select(t => t.Term));
+            var bigram = (CEHSKRBigramEntry)listed[1].Items.Single();
             Assert.Equal(42, bigram.BigramFreq);
             Assert.Equal(3.5f, bigram.MutualInfo);
             Assert.True(bigrams.IsSortByBigramFreq);

@@ -90,9 +90,9 @@ namespace Lanrera.Dict
         /// <summary>
         /// The number of headwords; one headword may have several entries.
         /// </summary>
-        public int TermCount { get { return IsReady ? Convert.ToInt32(scalar("SELECT COUNT(DISTINCT Simplified) FROM Entries")) : 0; } }
+        public int TermCount { get { return IsReady ? Convert.ToInt32(scalar("SELECT COUNT(DISTINCT Simplified) FROM (" + getSelectSql() + ")")) : 0; } }
 
-        public int EntryCount { get { return IsReady ? Convert.ToInt32(scalar("SELECT COUNT(*) FROM Entries")) : 0; } }
+        public int EntryCount { get { return IsReady ? Convert.ToInt32(scalar("SELECT COUNT(*) FROM (" + getSelectSql() + ")")) : 0; } }
 
         public bool IsEmpty { get { return TermCount == 0; } }
 
@@ -483,13 +483,16 @@ namespace Lanrera.Dict
 
         /// <summary>
         /// Reads the rows that match where, in order, into terms: the rows of one headword become
-        /// the entries of one term. A limit of -1 reads all.
+        /// the entries of one term, numbered from 0 in that order. limit and offset count
+        /// headwords, in the order of their first row; a limit of -1 reads all.
         /// </summary>
         private Terms query(string where, string orderBy, int limit, int offset, params SQLiteParameter[] parameters)
         {
             var terms = new Terms();
             var byHeadword = new Dictionary<string, ITerm>();
-            string sql = "SELECT * FROM (" + getSelectSql() + ") WHERE " + where + " ORDER BY " + orderBy + " LIMIT @limit OFFSET @offset";
+            string sql = "WITH Matches AS (SELECT *, ROW_NUMBER() OVER (ORDER BY " + orderBy + ") AS RowNumber FROM (" + getSelectSql() + ") WHERE " + where + "), "
+                + "Headwords AS (SELECT Simplified AS Headword, MIN(RowNumber) AS FirstRow FROM Matches GROUP BY Simplified ORDER BY FirstRow LIMIT @limit OFFSET @offset) "
+                + "SELECT Matches.* FROM Matches JOIN Headwords ON Matches.Simplified = Headwords.Headword ORDER BY RowNumber";
             using (var dbcon = open())
             using (var cmd = new SQLiteCommand(sql, dbcon))
             {
@@ -510,6 +513,7 @@ namespace Lanrera.Dict
                             terms.Add(term);
                         }
                         IEntry entry = readToEntry(rdr);
+                        entry.EntryId = term.Items.Count;
                         entry.Source = this;
                         var baseEntry = entry as BaseEntry;
                         if (baseEntry != null)

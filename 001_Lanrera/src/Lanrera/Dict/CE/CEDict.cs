@@ -90,11 +90,11 @@ namespace Lanrera.Dict.CE
 
         protected override string getNextTermCmd()
         {
-            return "SELECT Simplified FROM Entries WHERE EntryID > @entryid AND Simplified <> @term ORDER BY EntryID LIMIT 1";
+            return "SELECT Simplified FROM (" + getSelectSql() + ") WHERE EntryID > @entryid AND Simplified <> @term ORDER BY EntryID LIMIT 1";
         }
         protected override string getPrevTermCmd()
         {
-            return "SELECT Simplified FROM Entries WHERE EntryID < @entryid AND Simplified <> @term ORDER BY EntryID DESC LIMIT 1";
+            return "SELECT Simplified FROM (" + getSelectSql() + ") WHERE EntryID < @entryid AND Simplified <> @term ORDER BY EntryID DESC LIMIT 1";
         }
         protected override string getSubSelectTables()
         {
@@ -150,7 +150,7 @@ namespace Lanrera.Dict.CE
                 (string)rdr[BaseEntry.DB_DEFINITION],
                 (int)(long)rdr[CEHSKRatedEntry.DB_HSK],
                 (bool)rdr[CEHSKTerm.DB_ISADULT],
-                (string)rdr[CEHSKTerm.DB_REPLACEMENT]) { EntryId = (int)(long)rdr["EntryID"] };
+                (string)rdr[CEHSKTerm.DB_REPLACEMENT]) { RowId = (int)(long)rdr["EntryID"] };
         }
 
         protected override void onNotify(IEntry entry, int level)
@@ -166,12 +166,15 @@ namespace Lanrera.Dict.CE
             String pinyin,
             String definition)
         {
-            using (var dbcon = new SQLiteConnection(ConnectionString))
-            using (var cmd = new SQLiteCommand("UPDATE Entries SET Traditional = @traditional, Simplified = @simplified, Pinyin = @pinyin, Definition = @definition WHERE EntryID = @entryid", dbcon))
+            SQLiteConnection dbcon = new SQLiteConnection();
+            Boolean isOpen = false;
+            try
             {
+                dbcon = new SQLiteConnection(ConnectionString);
                 dbcon.Open();
+                isOpen = true;
                 IsUpdateLocked = true;
-                try
+                using (var cmd = new SQLiteCommand("UPDATE Entries SET Traditional = @traditional, Simplified = @simplified, Pinyin = @pinyin, Definition = @definition WHERE EntryID = @entryid", dbcon))
                 {
                     cmd.Parameters.AddWithValue("@traditional", traditional);
                     cmd.Parameters.AddWithValue("@simplified", simplified);
@@ -181,12 +184,19 @@ namespace Lanrera.Dict.CE
                     if (cmd.ExecuteNonQuery() == 0)
                         return false;
                 }
-                finally
-                {
-                    IsUpdateLocked = false;
-                }
             }
-            IsEdictUpdated = true;
+            catch
+            {
+                // As in AddEntry, a database error gives false; the lock is still cleared and the
+                // updated flag is still set.
+                return false;
+            }
+            finally
+            {
+                IsUpdateLocked = false;
+                if (isOpen) dbcon.Close();
+                IsEdictUpdated = true;
+            }
             return true;
         }
 

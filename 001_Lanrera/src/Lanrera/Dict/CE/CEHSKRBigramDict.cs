@@ -4,9 +4,22 @@ namespace Lanrera.Dict.CE
 {
 	public class CEHSKRBigramDict : CEHSKRatedDict
 	{
+		/// <summary>
+		/// The rated two-character words.
+		/// </summary>
 		protected override string getSelectSql()
 		{
-			return CEHSKRBigramEntry.SELECT_SQL;
+			return base.getSelectSql() + " AND length(Entries.Simplified) = 2";
+		}
+
+		protected override string getSelectOrder()
+		{
+			return getOrderBy();
+		}
+
+		protected override string getOrderBy()
+		{
+			return CEHSKRBigramEntry.DB_BIGRAMFREQ + " DESC, EntryID";
 		}
 
 		protected override IEntry createEntry()
@@ -30,7 +43,7 @@ namespace Lanrera.Dict.CE
 				((bool)rdr[CEHSKTerm.DB_ISADULT]),
 				((string)rdr[CEHSKTerm.DB_REPLACEMENT]),
 				((int)(long)rdr[CEHSKRBigramEntry.DB_BIGRAMFREQ]),
-				((float)(double)rdr[CEHSKRBigramEntry.DB_MUTUALINFO]));
+				((float)(double)rdr[CEHSKRBigramEntry.DB_MUTUALINFO])) { RowId = (int)(long)rdr["EntryID"] };
 		}
 
 		protected override void onNotify(IEntry entry, int level)

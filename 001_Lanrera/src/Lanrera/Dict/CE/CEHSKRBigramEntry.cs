@@ -10,13 +10,6 @@ namespace Lanrera.Dict.CE
 		public const string DB_MUTUALINFO = "mutualinfo";
 
 		/// <summary>
-		/// The two-character words, with their favourite and history marks.
-		/// </summary>
-		public const string SELECT_SQL = "SELECT Entries.*, Favorites.Starred, History.TimesSeen, History.FirstSeen, History.LastSeen FROM Entries "
-			+ "LEFT JOIN Favorites ON Favorites.Term = Entries.Simplified LEFT JOIN History ON History.Term = Entries.Simplified "
-			+ "WHERE length(Entries.Simplified) = 2";
-
-		/// <summary>
 		/// Parameterless form, used by createEntry before any fields are read.
 		/// </summary>
 		public CEHSKRBigramEntry()

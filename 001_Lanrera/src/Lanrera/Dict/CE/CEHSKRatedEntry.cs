@@ -27,6 +27,11 @@ namespace Lanrera.Dict.CE
             Replacement = replacement;
         }
 
+        /// <summary>
+        /// The entry's row (EntryID) in the Entries table, which UpdateEntry and DeleteEntry take.
+        /// </summary>
+        public int RowId { get; set; }
+
         public string Traditional { get; set; }
         public string Simplified { get; set; }
         public string Pinyin { get; set; }
