@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using ValraDor.Common;
 using ValraDor.Xls;
@@ -78,6 +79,7 @@ namespace Lanrera.Tests
             Assert.Equal(2, reader.SheetCount);
             Assert.Equal(new[] { "Words", "Notes" }, reader.SheetNames);
             Assert.Equal(1, reader.GetSheetIndex("NOTES"));
+            Assert.True(reader.Settings.HasHeaders);
             reader.Columns.Add("System.String", "Word");
             reader.Columns.Add("System.Int32", "Count");
             reader.Columns.Add("System.Double", "Score");
@@ -106,6 +108,17 @@ namespace Lanrera.Tests
         public void XlsDataReaderTypesTheColumnsOfEachSheet()
         {
             ReadsTypedValues(new XlsDataReader(Sample("xls")));
+
+            // A numbered column is read from the first sheet, so on another it has no value.
+            var numbered = new XlsDataReader(Sample("xls"));
+            numbered.Columns.Add("System.String");
+            Assert.True(numbered.Read());
+            Assert.Equal("中国", numbered.GetString(0));
+            numbered.CurrentSheet = 1;
+            Assert.True(numbered.Read());
+            Assert.True(numbered.IsDBNull(0));
+            Assert.Null(numbered.GetString(0));
+            Assert.Equal(DBNull.Value, numbered[0]);
         }
 
         [Fact]
@@ -116,6 +129,15 @@ namespace Lanrera.Tests
             Assert.True(fromHeaders.Read());
             Assert.Equal(7, fromHeaders.FieldCount);
             Assert.Equal("42", fromHeaders["Count"]);
+
+            var loaded = new XlsxDataReader(Sample("xlsx"));
+            loaded.CreateColumns();
+            var table = new DataTable();
+            table.Load(loaded);
+            Assert.Equal(7, table.Columns.Count);
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal("日本", table.Rows[1]["Word"]);
+            Assert.Equal(DBNull.Value, table.Rows[1]["Note"]);
         }
     }
 }

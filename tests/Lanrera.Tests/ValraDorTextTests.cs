@@ -129,7 +129,26 @@ namespace Lanrera.Tests
             Assert.Equal("Zhang", reader[0]);
             Assert.True(reader.IsDBNull(2));
             Assert.Equal(DBNull.Value, reader["note"]);
+            Assert.Throws<IndexOutOfRangeException>(() => reader[7]);
+            Assert.Throws<IndexOutOfRangeException>(() => reader["missing"]);
             Assert.False(reader.Read());
+
+            // A blank header name leaves its column unnamed; a repeated one names its first column.
+            var headers = new CsvDataReader();
+            headers.AssignData("a,,b,a,\n1,2,3,4,5\n");
+            headers.CreateColumns();
+            var table = new DataTable();
+            table.Load(headers);
+            Assert.Equal(5, table.Columns.Count);
+            Assert.Equal(new object[] { "1", "2", "3", "4", "5" }, table.Rows[0].ItemArray);
+            Assert.Equal(0, headers.GetOrdinal("a"));
+            Assert.Equal(2, headers.GetOrdinal("b"));
+
+            var typed = new CsvDataReader();
+            typed.Columns.Add("int", "a");
+            typed.AssignData("a,b\n1,2\n");
+            Assert.True(typed.Read());
+            Assert.Equal(1, typed["a"]);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.Common;
 using System.Globalization;
 
 namespace ValraDor.Common
@@ -90,6 +91,8 @@ namespace ValraDor.Common
         {
             if (!hasRecord)
                 throw new InvalidOperationException("There is no current record.");
+            if (i < 0 || i >= FieldCount)
+                throw new IndexOutOfRangeException(i.ToString(CultureInfo.InvariantCulture));
             return FieldValue(i);
         }
 
@@ -191,16 +194,32 @@ namespace ValraDor.Common
         public bool NextResult() { return false; }
 
         /// <summary>
-        /// A table of the columns' names, ordinals and types.
+        /// A table of the columns' names, ordinals and types, with the standard schema columns
+        /// that DataTable.Load reads: every column may be null, and none is a key.
         /// </summary>
         public DataTable GetSchemaTable()
         {
             var schema = new DataTable("SchemaTable");
-            schema.Columns.Add("ColumnName", typeof(string));
-            schema.Columns.Add("ColumnOrdinal", typeof(int));
-            schema.Columns.Add("DataType", typeof(Type));
+            schema.Columns.Add(SchemaTableColumn.ColumnName, typeof(string));
+            schema.Columns.Add(SchemaTableColumn.ColumnOrdinal, typeof(int));
+            schema.Columns.Add(SchemaTableColumn.ColumnSize, typeof(int));
+            schema.Columns.Add(SchemaTableColumn.NumericPrecision, typeof(short));
+            schema.Columns.Add(SchemaTableColumn.NumericScale, typeof(short));
+            schema.Columns.Add(SchemaTableColumn.DataType, typeof(Type));
+            schema.Columns.Add(SchemaTableColumn.ProviderType, typeof(int));
+            schema.Columns.Add(SchemaTableColumn.IsLong, typeof(bool));
+            schema.Columns.Add(SchemaTableColumn.AllowDBNull, typeof(bool));
+            schema.Columns.Add(SchemaTableOptionalColumn.IsReadOnly, typeof(bool));
+            schema.Columns.Add(SchemaTableOptionalColumn.IsRowVersion, typeof(bool));
+            schema.Columns.Add(SchemaTableColumn.IsUnique, typeof(bool));
+            schema.Columns.Add(SchemaTableColumn.IsKey, typeof(bool));
+            schema.Columns.Add(SchemaTableOptionalColumn.IsAutoIncrement, typeof(bool));
+            schema.Columns.Add(SchemaTableColumn.BaseSchemaName, typeof(string));
+            schema.Columns.Add(SchemaTableOptionalColumn.BaseCatalogName, typeof(string));
+            schema.Columns.Add(SchemaTableColumn.BaseTableName, typeof(string));
+            schema.Columns.Add(SchemaTableColumn.BaseColumnName, typeof(string));
             for (int i = 0; i < FieldCount; i++)
-                schema.Rows.Add(GetName(i), i, GetFieldType(i));
+                schema.Rows.Add(GetName(i), i, -1, null, null, GetFieldType(i), null, false, true, false, false, false, false, false, null, null, null, GetName(i));
             return schema;
         }
 
@@ -285,9 +304,16 @@ namespace ValraDor.Common
         {
         }
 
+        /// <summary>
+        /// Adds the column under its name: an empty name leaves it unnamed, and a name already
+        /// taken keeps naming its first column.
+        /// </summary>
         public void Add(DataReaderBase.DataReaderColumn column)
         {
-            base.Add(column, column.ColumnName);
+            string name = column.ColumnName;
+            base.Add(column);
+            if (String.IsNullOrEmpty(name) || GetIndex(name) < 0)
+                SetColumnName(Count - 1, name);
         }
 
         public new DataReaderBase.DataReaderColumn this[int columnIndex]

@@ -47,14 +47,21 @@ namespace ValraDor.Common
 			return spreadsheet[(string)source];
 		}
 
+		/// <summary>
+		/// The current record's text of the column, from the sheet the column is read from, as
+		/// IsDBNull reads it.
+		/// </summary>
 		protected override string FieldValue(int i)
 		{
-			return (string)GetData(GetCurrentSheet(), i);
+			return (string)GetData(GetColumnSheet(i), i);
 		}
 
+		/// <summary>
+		/// The settings over this reader's workbook reader, made on first use.
+		/// </summary>
 		public UserSettings Settings
 		{
-			get{return m_settings;}
+			get{return m_settings ?? (m_settings = new UserSettings(spreadsheet));}
 		}
 
 		public new ColumnCollection Columns
@@ -137,10 +144,8 @@ namespace ValraDor.Common
 			m_columns.InitReaders();
 		}
         
-        protected override bool IsDBNull(int i, string columnValue)
+        private int GetColumnSheet(int i)
         {
-            bool isdbNull = true;
-
             string name = this.m_columns[i].TableColumn.ToString();
             int sheetIndex = 0;
 
@@ -148,8 +153,14 @@ namespace ValraDor.Common
             // column with no entry is read from sheet 0.
             if (base.tables.Contains(name))
                 sheetIndex = (int)((Hashtable)base.tables[name])["Sheet"];
+            return sheetIndex;
+        }
 
-            object value = this.GetData(sheetIndex, i);
+        protected override bool IsDBNull(int i, string columnValue)
+        {
+            bool isdbNull = true;
+
+            object value = this.GetData(GetColumnSheet(i), i);
 
             // Only a missing cell value counts as null; an empty string read from the cell is not
             // null.
