@@ -10,6 +10,15 @@ using Xunit;
 
 namespace Lanrera.Tests
 {
+    /// <summary>
+    /// The token test waits on timed renewals, so it runs alone, after the others.
+    /// </summary>
+    [CollectionDefinition("Token service", DisableParallelization = true)]
+    public class TokenServiceCollection
+    {
+    }
+
+    [Collection("Token service")]
     public class TranslateTests
     {
         [Fact]
