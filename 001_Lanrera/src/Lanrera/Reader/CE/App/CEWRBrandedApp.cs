@@ -1,21 +1,20 @@
 using System.Collections.Generic;
-using System.Windows;
 using Lanrera.Common;
 
 namespace Lanrera.Reader.CE
 {
     /// <summary>
-    /// The start of a branded edition: the brand is chosen and applied before the reader starts.
+    /// The start of a branded edition: the brand is chosen and applied before the settings and
+    /// the reader, once the switches, the culture and the logging are set.
     /// </summary>
     public class CEWRBrandedApp : CEWinReaderApp
     {
-        protected override void OnStartup(StartupEventArgs e)
+        protected override void InitBrand()
         {
             // Unlicensed, BrandHost's licence check ends the start here. The view model the brand
             // fills is App's own.
             var brandHost = new BrandHost { Brands = new List<IBrand>() };
             InitBranding(brandHost);
-            base.OnStartup(e);
         }
 
         /// <summary>

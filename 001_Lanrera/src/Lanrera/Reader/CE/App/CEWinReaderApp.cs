@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using System.Windows;
 using CommandLine;
 using Lanrera.Reader.CE.Models;
 using Lanrera.Reader.Models;
+using Lanrera.Reader.WPF;
 
 namespace Lanrera.Reader.CE
 {
@@ -33,6 +35,12 @@ namespace Lanrera.Reader.CE
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(Options.Culture);
             ReaderStart.ConfigureLogging(Options, Dispatcher);
             ReaderStart.SubscribeReaderEvents();
+            // The edition's free ads, where its application set them, are the ads its windows show.
+            var freeAds = Properties["freeAds"] as IEnumerable<Ad>;
+            if (freeAds != null)
+                foreach (Ad ad in freeAds)
+                    ViewModel.Ads.Add(ad);
+            InitBrand();
 
             // Unlicensed, the settings' licence check ends the start here.
             operationsSettings = new OperationsSettings();
@@ -44,6 +52,14 @@ namespace Lanrera.Reader.CE
             reader.Init();
             MainWindow = new MainWnd(reader);
             MainWindow.Show();
+        }
+
+        /// <summary>
+        /// The start's brand step, once the switches, the culture and the logging are set and
+        /// before the settings and the reader; the plain reader has no brand.
+        /// </summary>
+        protected virtual void InitBrand()
+        {
         }
 
         protected override void OnExit(ExitEventArgs e)
