@@ -122,6 +122,24 @@ namespace Lanrera.Tests
         }
 
         [Fact]
+        public void SpreadsheetDataReaderWithoutHeadersReadsTheHeaderRowFirst()
+        {
+            foreach (SpreadsheetDataReader reader in new SpreadsheetDataReader[] {
+                new XlsDataReader(Sample("xls")), new XlsxDataReader(Sample("xlsx")) })
+            {
+                reader.Settings.HasHeaders = false;
+                reader.Columns.Add("System.String");
+                reader.Columns.Add("System.String");
+                Assert.True(reader.Read());
+                Assert.Equal("Word", reader.GetString(0));
+                Assert.Equal("Count", reader.GetString(1));
+                Assert.True(reader.Read());
+                Assert.Equal("中国", reader.GetString(0));
+                Assert.Equal("42", reader.GetString(1));
+            }
+        }
+
+        [Fact]
         public void XlsxDataReaderTypesTheColumnsOfEachSheet()
         {
             ReadsTypedValues(new XlsxDataReader(Sample("xlsx")));

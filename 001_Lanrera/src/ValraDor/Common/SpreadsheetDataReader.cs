@@ -178,7 +178,6 @@ namespace ValraDor.Common
 		public class UserSettings
 		{
 			private SpreadsheetReader m_reader;
-			private bool m_hasHeaders = true;
 			
 			internal UserSettings(SpreadsheetReader reader)
 			{
@@ -187,8 +186,8 @@ namespace ValraDor.Common
 
 			public bool HasHeaders
 			{
-				get{return m_hasHeaders;}
-				set{m_hasHeaders = value;}
+				get{return m_reader.Settings.HasHeaders;}
+				set{m_reader.Settings.HasHeaders = value;}
 			}
 
 		}//end of UserSettings
