@@ -69,15 +69,14 @@ namespace CSCore.Codecs.FLAC
 			if (this._scan.Result == null)
 			{
 				result = new FlacFrameEnumerator(this._stream, this._streamInfo).GetNextFrame();
-				// The stream is rewound to 0 after each single-frame read, so without a prescan
-				// result every call starts from the beginning.
-				this._stream.Position = 0L;
+				// Without a prescan result each call reads the next frame from the current
+				// stream position.
 			}
 			else
 			{
-				// Returns null once the index reaches Count - 1, which ends the read loop. An
+				// Returns null once the index reaches Count, which ends the read loop. An
 				// index of -1 is treated as the first frame.
-				if (this._frameIndex < this._scan.Result.Count - 1)
+				if (this._frameIndex < this._scan.Result.Count)
 				{
 					if (this._frameIndex == -1)
 					{
@@ -153,7 +152,7 @@ namespace CSCore.Codecs.FLAC
 		{
 			int num = this.ReadDecoded(buffer, ref offset, count);
 			int result;
-			if (num == count)
+			if (num == count || num == 0)
 			{
 				result = num;
 			}
@@ -203,7 +202,7 @@ namespace CSCore.Codecs.FLAC
 						{
 							int channels = this._frame.FrameHeader.Channels;
 							int channels2 = this._waveFormat.Channels;
-							if (channels != 2 || channels2 != 1)
+							if (channels != channels2)
 							{
 								if (channels == 2 && channels2 == 1)
 								{
