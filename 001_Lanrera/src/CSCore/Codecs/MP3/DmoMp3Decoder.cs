@@ -21,9 +21,12 @@ namespace CSCore.Codecs.MP3
 
         private readonly bool _enableSeeking;
 
+        private bool _ownsSourceStream;
+
         public DmoMp3Decoder(string filename)
             : this(File.OpenRead(Guard.CheckNotEmpty("filename", filename)))
         {
+            _ownsSourceStream = true;
         }
 
         public DmoMp3Decoder(Stream stream)
@@ -109,6 +112,11 @@ namespace CSCore.Codecs.MP3
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _ownsSourceStream)
+            {
+                _ownsSourceStream = false;
+                _sourceStream.Dispose();
+            }
         }
     }
 }
