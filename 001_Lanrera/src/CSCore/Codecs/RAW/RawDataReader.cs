@@ -114,7 +114,7 @@ namespace CSCore.Codecs.RAW
                 // block. With Length 10 and BlockAlign 4, reads stop at 8 and the 2 trailing bytes
                 // are never returned.
                 int num2 = (int)(_stream.Length - _stream.Length % (long)this.WaveFormat.BlockAlign);
-                count = (int)(num2 - _stream.Position);
+                count = (int)Math.Max(0L, num2 - _stream.Position);
             }
             return _stream.Read(buffer, offset, count);
         }
