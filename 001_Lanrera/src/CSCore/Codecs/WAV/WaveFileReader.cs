@@ -33,6 +33,7 @@ namespace CSCore.Codecs.WAV
 
         public WaveFileReader(Stream stream)
         {
+            _stream = stream;
         }
 
         public ReadOnlyCollection<WaveFileChunk> Chunks
@@ -68,6 +69,7 @@ namespace CSCore.Codecs.WAV
 
         public void Dispose()
         {
+            Dispose(true);
         }
 
         private List<WaveFileChunk> ParseChunks(Stream stream)
@@ -81,6 +83,14 @@ namespace CSCore.Codecs.WAV
 
         protected virtual void Dispose(bool disposing)
         {
+            if (_disposed)
+                return;
+            if (disposing && _stream != null)
+            {
+                _stream.Dispose();
+                _stream = null;
+            }
+            _disposed = true;
         }
     }
 }
