@@ -9,9 +9,9 @@ namespace CSCore.CoreAudioAPI
 		public static void Try(int result, string interfaceName, string member)
 		{
 			ErrorCodes errorCode = (ErrorCodes)result;
-			// Only codes from E_BUFFER_NULL through E_SUBMIX_FAILURE throw; every other result
-			// returns without error.
-			bool flag = errorCode >= ErrorCodes.E_BUFFER_NULL && errorCode <= ErrorCodes.E_SUBMIX_FAILURE;
+			// Codes from E_BUFFER_NULL through E_SUBMIX_FAILURE and any other failure result throw;
+			// success results return without error.
+			bool flag = (errorCode >= ErrorCodes.E_BUFFER_NULL && errorCode <= ErrorCodes.E_SUBMIX_FAILURE) || result < 0;
 			if (flag)
 			{
 				throw new CoreAudioAPIException(result, interfaceName, member);
