@@ -128,6 +128,12 @@ namespace CSCore.DSP
                     Resampler.InputStreamService.GetInputMaxLatency(0, out maxInputBufferSize);
                     maxInputBufferSize *= inputBlockAlign;
 
+                    if (InputBuffer.MaxLength < maxInputBufferSize)
+                    {
+                        InputBuffer.Dispose();
+                        InputBuffer = new MediaBuffer(maxInputBufferSize);
+                    }
+
                     if ((maxInputBufferSize != 0) && (read != 0))
                     {
                         while (inputSamples.Length > 0)
