@@ -241,7 +241,10 @@ namespace CSCore.MediaFoundation
                     // Wrappers are released from the outermost in, the reverse of the order
                     // SetTargetStream creates them. Dispose(false) releases nothing.
                     if (_sinkWriter != null)
+                    {
+                        _sinkWriter.FinalizeWriting();
                         _sinkWriter.Dispose();
+                    }
                     if (_byteStreamWrapper != null)
                         _byteStreamWrapper.Dispose();
                     if (_targetStream != null)
@@ -311,7 +314,7 @@ namespace CSCore.MediaFoundation
         /// </summary>
         public static MediaFoundationEncoder CreateAACEncoder(WaveFormat sourceFormat, string targetFilename, int bitRate = 192000)
         {
-            return new MediaFoundationEncoder(new FileStream(targetFilename, FileMode.Create, FileAccess.Write), MediaFoundationCore.MediaTypeFromWaveFormat(sourceFormat), FindBestMediaType(AudioSubTypes.MpegAac, sourceFormat.SampleRate, sourceFormat.Channels, bitRate), ContainerTypes.MFTranscodeContainertypeAsf);
+            return new MediaFoundationEncoder(new FileStream(targetFilename, FileMode.Create, FileAccess.Write), MediaFoundationCore.MediaTypeFromWaveFormat(sourceFormat), FindBestMediaType(AudioSubTypes.MpegAac, sourceFormat.SampleRate, sourceFormat.Channels, bitRate), ContainerTypes.MFTranscodeContainertypeMpeg4);
         }
 
         /// <summary>
@@ -319,7 +322,7 @@ namespace CSCore.MediaFoundation
         /// </summary>
         public static MediaFoundationEncoder CreateAACEncoder(WaveFormat sourceFormat, Stream targetStream, int bitRate = 192000)
         {
-            return new MediaFoundationEncoder(targetStream, MediaFoundationCore.MediaTypeFromWaveFormat(sourceFormat), FindBestMediaType(AudioSubTypes.MpegAac, sourceFormat.SampleRate, sourceFormat.Channels, bitRate), ContainerTypes.MFTranscodeContainertypeAsf);
+            return new MediaFoundationEncoder(targetStream, MediaFoundationCore.MediaTypeFromWaveFormat(sourceFormat), FindBestMediaType(AudioSubTypes.MpegAac, sourceFormat.SampleRate, sourceFormat.Channels, bitRate), ContainerTypes.MFTranscodeContainertypeMpeg4);
         }
 
         /// <summary>
