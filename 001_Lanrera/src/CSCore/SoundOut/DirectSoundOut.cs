@@ -362,6 +362,13 @@ namespace CSCore.SoundOut
             catch (Exception e)
             {
                 exception = e;
+                try
+                {
+                    _secondaryBuffer.Stop();
+                }
+                catch (Exception)
+                {
+                }
             }
             finally
             {
