@@ -34,6 +34,7 @@ namespace CSCore.SoundOut
             // reads it.
             _hBuffer = GCHandle.Alloc(_buffer, GCHandleType.Pinned);
             _waveHeader.Data = _hBuffer.AddrOfPinnedObject();
+            MmException.Try(Functions.WaveOutPrepareHeader(_hWaveOut, _waveHeader.Pointer, Marshal.SizeOf(_waveHeader)), "WaveOutPrepareHeader");
         }
 
         public bool Refill(IWaveSource source)
@@ -43,7 +44,7 @@ namespace CSCore.SoundOut
             lock (this)
             {
                 //already disposed
-                if (_waveHeader == null)
+                if (!_hThis.IsAllocated)
                     return false;
 
                 if (dataSize > 0)
