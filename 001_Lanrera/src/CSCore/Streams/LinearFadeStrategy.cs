@@ -26,7 +26,7 @@ namespace CSCore.Streams
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return(_direction == 1) ? _currentVolume : _from;
+				return _currentVolume;
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace CSCore.Streams
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return(_direction == 1) ? _from : _currentVolume;
+				return _to;
 			}
 		}
 
