@@ -11,7 +11,7 @@ namespace CSCore.Streams
     [LicenseProvider(typeof (CsCoreLicenseProvider))]
     public class PanSource : SampleAggregatorBase
     {
-        private float _pan = 1;
+        private float _pan = 0;
 
         /// <summary>
         /// Gets or sets the pan.
