@@ -252,9 +252,6 @@ namespace CSCore.Tags.ID3
                     {
                         Frame frame = (Frame) Activator.CreateInstance(type, this);
 
-                        // Types whose FrameID is Unknown are never tried at this position.
-                        if (frame.FrameID == FrameID.Unknown) continue;
-
                         try
                         {
                             // A previous TryUnpack may have moved the stream, so every attempt
