@@ -73,6 +73,21 @@ namespace Facebook
                 {
                     this.ErrorDescriptionValue = value as string;
                 }
+
+                if (parameters.TryGetValue("access_token", out value))
+                {
+                    this.AccessTokenValue = value as string;
+                }
+
+                if (parameters.TryGetValue("code", out value))
+                {
+                    this.CodeValue = value as string;
+                }
+
+                if (parameters.TryGetValue("state", out value))
+                {
+                    this.StateValue = value as string;
+                }
             }
         }
 
