@@ -15,7 +15,7 @@ namespace Google.Apis.Json
         private static readonly JsonSerializer _jsonSerializer;
 
         /// <summary>
-        /// The settings are built once and shared by the stream-based calls, so dates go through
+        /// The settings are built once and shared by the stream-based and string serialization calls, so dates go through
         /// the RFC 3339 converter and null members are left out of the output.
         /// </summary>
         static NewtonsoftJsonSerializer()
@@ -48,8 +48,14 @@ namespace Google.Apis.Json
         }
 
         /// <inheritdoc />
-        public string Serialize(object obj) =>
-            JsonConvert.SerializeObject(obj);
+        public string Serialize(object obj)
+        {
+            using (var writer = new StringWriter())
+            {
+                _jsonSerializer.Serialize(writer, obj);
+                return writer.ToString();
+            }
+        }
 
         /// <inheritdoc />
         public T Deserialize<T>(string input) =>
