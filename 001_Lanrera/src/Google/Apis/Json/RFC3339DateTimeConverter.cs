@@ -14,8 +14,12 @@ namespace Google.Apis.Json
         /// <inheritdoc />
         public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // The token is cast to string, so a date must arrive as a JSON string. Parsing is left
-            // to Utilities.GetDateTimeFromString.
+            // A token the reader has already parsed as a date is returned as is. Any other token is
+            // cast to string, and parsing is left to Utilities.GetDateTimeFromString.
+            if (reader.Value is DateTime)
+            {
+                return reader.Value;
+            }
             string str = (string)reader.Value;
             return Utilities.GetDateTimeFromString(str);
         }
