@@ -92,8 +92,8 @@ namespace Lanrera.Tests
         public void QueryStringSplitsPairs()
         {
             var values = HttpUtilityPlus.ParseQueryString("a=1&b=2&c&d=e=f");
-            Assert.Equal(new[] { "a", "b", null, null }, values.Select(v => v.Key));
-            Assert.Equal(new[] { "1", "2", "c", "d" }, values.Select(v => v.Value));
+            Assert.Equal(new[] { "a", "b", null, "d" }, values.Select(v => v.Key));
+            Assert.Equal(new[] { "1", "2", "c", "e=f" }, values.Select(v => v.Value));
             Assert.Null(HttpUtilityPlus.ParseQueryString(" "));
         }
 

@@ -12,10 +12,10 @@ public sealed class HttpUtilityPlus {
         HttpValueCollection deck = new HttpValueCollection();
 
         foreach(string name  in query.Split('&')) {
-            string[] pair = name.Split('=');
+            string[] pair = name.Split(new[] { '=' }, 2);
 
-            // Only exactly one '=' forms a pair; "a" or "a=b=c" goes under
-            // HttpValueCollection.Null, keeping only the text before the first '='.
+            // The first '=' splits name from value; "a" with no '=' goes under
+            // HttpValueCollection.Null, keeping only its text.
             if (pair.Length == 2) {
                 deck.Add(pair[0], pair[1]);
             } else {
