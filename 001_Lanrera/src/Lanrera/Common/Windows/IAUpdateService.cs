@@ -20,7 +20,7 @@ namespace Lanrera.Common.Windows
 
         public IAUpdateService(string projectTitle)
         {
-            _uninstallKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", true);
+            _uninstallKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
             _projectKey = _uninstallKey.OpenSubKey(projectTitle);
             if (_projectKey != null)
             {
