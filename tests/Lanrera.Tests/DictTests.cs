@@ -228,6 +228,7 @@ namespace Lanrera.Tests
             Assert.Equal(entry.Definition, entry.ExportDef);
             Assert.Equal("to go", entry.RubyDef);
             Assert.Equal("to go{qu4}", BaseEntry.CleanRubyDef(entry.Definition));
+            Assert.Null(entry.NumberedTranslation);
             entry.TranslatedDef = "<i>gehen</i>";
             Assert.Equal("2. gehen", entry.NumberedTranslation);
 

@@ -122,7 +122,7 @@ namespace Lanrera.Dict
         /// <summary>
         /// The translation uses the entry's own number, so it lines up with NumberedDef.
         /// </summary>
-        public string NumberedTranslation { get { return GetNumberableDisplayDef(TranslatedDef); } }
+        public string NumberedTranslation { get { return TranslatedDef == null ? null : GetNumberableDisplayDef(TranslatedDef); } }
         #endregion
 
         #region "Events"
