@@ -53,7 +53,7 @@ namespace Lanrera.Dict.Logging.LogProviders
 
         internal static bool IsLoggerAvailable()
         {
-            return true;
+            return ProviderIsAvailableOverride && LogEntryType != null && LoggerType != null && TraceEventTypeType != null;
         }
 
         private static Action<string, string, int> GetWriteLogDelegate()
