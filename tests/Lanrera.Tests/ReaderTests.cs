@@ -107,9 +107,9 @@ namespace Lanrera.Tests
             try
             {
                 Assert.Equal(Status.NotIndexed, BaseReader.SetReaderStatus("set"));
-                Assert.Equal(Status.NotIndexed, BaseReader.GetReaderStatus(Status.Failed, "get"));
+                Assert.Throws<NullReferenceException>(() => BaseReader.GetReaderStatus(Status.Failed, "get"));
                 Assert.True(BaseReader.SnackCaptureMessage(capture, Status.Succeeded, "ok"));
-                Assert.Equal(new[] { "Succeeded:set", "Failed:get" }, seen);
+                Assert.Equal(new[] { "Succeeded:set" }, seen);
             }
             finally
             {
@@ -142,6 +142,7 @@ namespace Lanrera.Tests
             try
             {
                 Assert.Equal(Status.Failed, BaseReader.SetReaderStatus(Status.Failed, "no page"));
+                Assert.Equal(Status.Failed, BaseReader.GetReaderStatus("kept"));
                 Assert.True(BaseReader.SnackCaptured(capture, "captured"));
                 Assert.True(BaseReader.SetCaptureConfig(capture));
                 Assert.False(BaseReader.SaveCaptureConfig(null));

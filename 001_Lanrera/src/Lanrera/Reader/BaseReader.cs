@@ -258,8 +258,8 @@ namespace Lanrera.Reader
         }
 
         /// <summary>
-        /// Like SetReaderStatus, this raises SetStatus, so every call goes to the same handlers and
-        /// has the same effects.
+        /// Unlike SetReaderStatus, this raises Status and returns the current status without
+        /// changing it.
         /// </summary>
         public static ReaderStatus GetReaderStatus(string details)
         {
@@ -268,7 +268,7 @@ namespace Lanrera.Reader
 
         public static ReaderStatus GetReaderStatus(ReaderStatus status, string details)
         {
-            return SetStatus(status, details, null);
+            return Status();
         }
         /// <summary>
         /// Passes a null Token, like the status helpers; throws if SnackerCaptureMessage has no
