@@ -276,11 +276,12 @@ namespace Lanrera.Services.Amazon.AWSECommerceServiceRef {
             }
         }
         /// <remarks/>
-        [global::System.Xml.Serialization.XmlArrayAttribute(Order=9)]
+        [global::System.Xml.Serialization.XmlElementAttribute("ImageSets", Order=9)]
         public ImageSet[][] ImageSets {
-            // ImageSets is a jagged array with no XmlArrayItem naming. Because of that, the
-            // serializer's default naming decides the element names for the inner arrays, so
-            // changing the element type changes the XML that is expected.
+            // ImageSets is a jagged array with no XmlArrayItem naming. Each repeated ImageSets
+            // element becomes one inner array, and the serializer's default naming decides the
+            // element names of its items, so changing the element type changes the XML that is
+            // expected.
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 return default(ImageSet[][]);
