@@ -33,6 +33,7 @@ namespace Lanrera.Speech.Logging.LogProviders
             return () =>
                 {
                     var targetMessage = messageBuilder();
+                    var parameters = (Object[])formatParameters.Clone();
 
                     // Look for items in the message to replace.
 
@@ -45,15 +46,14 @@ namespace Lanrera.Speech.Logging.LogProviders
                         for (var i = 0; i < formatParameters.Length; i++)
                         {
                             // A slot replaced earlier holds a FormatParameter; if its token
-                            // matches, the placeholder is left as written, so a repeated
-                            // placeholder or a second call keeps the literal token.
-                            var token = formatParameters[i] as FormatParameter;
+                            // matches, the placeholder gets the value already formatted for it.
+                            var token = parameters[i] as FormatParameter;
 
                             if (token != null && token.Token == itemToken)
                             {
                                 // Already processed.
 
-                                return itemToken;
+                                return token.Value.ToString();
                             }
                         }
 
@@ -79,7 +79,7 @@ namespace Lanrera.Speech.Logging.LogProviders
                         };
 
                         // Create a parameter object which, communicates not just the data but the format the user would like it displayed as.
-                        formatParameters[index] = parameter;
+                        parameters[index] = parameter;
 
                         return result.ToString();
                     });
