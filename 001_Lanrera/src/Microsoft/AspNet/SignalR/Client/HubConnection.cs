@@ -58,11 +58,19 @@ namespace Microsoft.AspNet.SignalR.Client
                 Action<HubResult> callback;
                 // A reply whose id has no registered callback, because it was already handled or
                 // never registered, is dropped without error.
-                if (_callbacks.TryGetValue(result.Id, out callback))
+                bool found;
+                lock (_callbacks)
                 {
                     // Removing before invoking means each callback runs at most once, even if the
                     // same id arrives again.
-                    _callbacks.Remove(result.Id);
+                    found = _callbacks.TryGetValue(result.Id, out callback);
+                    if (found)
+                    {
+                        _callbacks.Remove(result.Id);
+                    }
+                }
+                if (found)
+                {
                     callback(result);
                 }
             }
@@ -84,7 +92,10 @@ namespace Microsoft.AspNet.SignalR.Client
         protected override void OnClosed()
         {
             // Pending callbacks are discarded on close, so their results are never delivered.
-            _callbacks.Clear();
+            lock (_callbacks)
+            {
+                _callbacks.Clear();
+            }
             foreach (var item in _hubs.Values)
             {
                 item.RemoveSubscriptions();
@@ -113,12 +124,18 @@ namespace Microsoft.AspNet.SignalR.Client
             // Ids start at "1" and rise by one; Interlocked keeps concurrent registrations from
             // drawing the same number. Past int.MaxValue the counter wraps to negative values.
             var id = (Interlocked.Increment(ref _callbackId)).ToString();
-            _callbacks[id] = callback;
+            lock (_callbacks)
+            {
+                _callbacks[id] = callback;
+            }
             return id;
         }
         void IHubConnection.RemoveCallback(string callbackId)
         {
-            _callbacks.Remove(callbackId);
+            lock (_callbacks)
+            {
+                _callbacks.Remove(callbackId);
+            }
         }
     }
 }
