@@ -48,6 +48,8 @@ namespace Microsoft.AspNet.SignalR.Client.Infrastructure
                 // sends a request and later calls return at once.
                 if (!this._abortInProgress)
                 {
+                    ManualResetEvent startedAbort;
+
                     // Locks are always taken as _stateLock then _disposeLock, and no method takes
                     // them in reverse order.
                     lock (this._disposeLock)
@@ -57,7 +59,7 @@ namespace Microsoft.AspNet.SignalR.Client.Infrastructure
                             return;
                         }
                         this._abortInProgress = true;
-                        this._startedAbort = new ManualResetEvent(false);
+                        startedAbort = this._startedAbort = new ManualResetEvent(false);
                     }
 
                     string url = UrlBuilder.BuildAbort(connection, this._transportName, connectionData);
@@ -76,7 +78,18 @@ namespace Microsoft.AspNet.SignalR.Client.Infrastructure
                     // This blocks the caller for up to the timeout while it holds _stateLock.
                     // CompleteAbort and TryCompleteAbort take only _disposeLock, so they can still
                     // signal the event from another thread during the wait.
-                    if (!this._startedAbort.WaitOne(timeout))
+                    bool signalled;
+                    try
+                    {
+                        signalled = startedAbort.WaitOne(timeout);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        // Dispose released the event before the wait began, so there is nothing to wait for.
+                        return;
+                    }
+
+                    if (!signalled)
                     {
                         connection.Trace(TraceLevels.Events,
                             Resources.TransportAbortHandler_LogAbortFailure,
