@@ -114,8 +114,8 @@ namespace Microsoft.Speech.Internal.GrammarBuilding {
 
         internal void CreateChildrenElements(IElementFactory elementFactory, IRule parent, IdentifierCollection ruleIds) {
             foreach (var item in Items) {
-                // At rule level there is no enclosing rule, so children receive null for it.
-                item.CreateElement(elementFactory, parent, null, ruleIds);
+                // At rule level the rule itself is the enclosing rule, so children receive it for both.
+                item.CreateElement(elementFactory, parent, parent, ruleIds);
             }
         }
 
@@ -191,8 +191,8 @@ namespace Microsoft.Speech.Internal.GrammarBuilding {
                 if (builders.Count == 0) {
                     continue;
                 }
-                dictionary.Remove(builders[builders.Count - 1].OptimizationNumber);
-                foreach (var element in builders) {
+                var key = builders[builders.Count - 1].OptimizationNumber;
+                foreach (var element in new List<BuilderElements>(builders)) {
                     int optimizationNumber;
                     if ((optimizationNumber = element.OptimizationNumber) <= 0) {
                         continue;
@@ -214,6 +214,7 @@ namespace Microsoft.Speech.Internal.GrammarBuilding {
                         }
                     }
                 }
+                dictionary.Remove(key);
             }
         }
     }
