@@ -22,9 +22,9 @@ namespace Microsoft.Speech.Internal.GrammarBuilding
         /// <returns>If same return true</returns>
         public override bool Equals(Object obj)
         {
-            // Returns true for any argument, null and other types included, so every wildcard
-            // counts as equal to every object.
-            return true;
+            // Returns true only for another wildcard, so every wildcard counts as equal to
+            // every other wildcard.
+            return obj is GrammarBuilderWildcard;
         }
 
         /// <summary>hash code for this object.</summary>
