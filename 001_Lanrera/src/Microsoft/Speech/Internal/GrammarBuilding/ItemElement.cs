@@ -70,17 +70,21 @@ namespace Microsoft.Speech.Internal.GrammarBuilding
         /// <returns>If same return true</returns>
         public override bool Equals(Object obj)
         {
-            // Any argument, null or another type included, compares equal, so the repeat bounds
-            // play no part in equality.
-            return true;
+            // Items compare equal only when their elements and repeat bounds match.
+            ItemElement refObj = obj as ItemElement;
+            if (refObj == null)
+            {
+                return false;
+            }
+            return base.Equals(obj) && _minRepeat == refObj._minRepeat && _maxRepeat == refObj._maxRepeat;
         }
 
         /// <summary>hash code for this object.</summary>
         /// <returns>hashcode</returns>
         public override int GetHashCode()
         {
-            // Constant zero matches Equals treating all items as equal; in a HashSet every item
-            // shares one bucket and a second item counts as a duplicate of the first.
+            // Constant zero is consistent with Equals; in a HashSet every item shares one bucket
+            // and Equals decides which items are duplicates.
             return 0; 
         }
 
