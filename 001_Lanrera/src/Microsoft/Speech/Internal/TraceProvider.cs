@@ -122,9 +122,9 @@ namespace Microsoft.Speech.Internal
 			// Fields begin 48 bytes in. The guid fills bytes 0 to 15 and the message number sits
 			// at 16, and the bytes between are left as the caller had them.
 			void* ptr = (void*)((byte*)buffer + 48 / sizeof(byte));
-			// The data offset counts from the start of the buffer and is set to 16 bytes per
-			// field, so 3 fields give an offset of 48.
-			dataBufferOffset = numberOfFields * 16;
+			// The data offset counts from the start of the buffer and is set past the 48-byte
+			// header and 16 bytes per field, so 3 fields give an offset of 96.
+			dataBufferOffset = 48 + numberOfFields * 16;
 			return ptr;
 		}
 
