@@ -17,9 +17,9 @@ namespace Mono.Security.Protocol.Tls
 
 		public SslServerStream SslStream => null;
 
-		public bool ClientCertificateRequired => true;
+		public bool ClientCertificateRequired => clientCertificateRequired;
 
-		public bool RequestClientCertificate => true;
+		public bool RequestClientCertificate => requestClientCertificate;
 		static ServerContext()
 		{
 			btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.CcHZl53jD();
