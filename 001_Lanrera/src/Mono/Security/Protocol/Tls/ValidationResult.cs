@@ -12,14 +12,17 @@ namespace Mono.Security.Protocol.Tls
 
 		private int errorCode;
 
-		public bool Trusted => true;
+		public bool Trusted => trusted;
 
-		public bool UserDenied => true;
+		public bool UserDenied => userDenied;
 
-		public int ErrorCode => 0;
+		public int ErrorCode => errorCode;
 
 		public ValidationResult(bool trusted, bool user_denied, int error_code)
 		{
+			this.trusted = trusted;
+			userDenied = user_denied;
+			errorCode = error_code;
 		}
 		static ValidationResult()
 		{
