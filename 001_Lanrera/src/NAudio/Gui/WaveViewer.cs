@@ -134,7 +134,7 @@ namespace NAudio.Gui
                         }
                         else if (waveStream.WaveFormat.BitsPerSample == 8)
                         {
-                            for (int n = 0; n < bytesRead; n += 2)
+                            for (int n = 0; n < bytesRead; n++)
                             {
                                 // 8-bit PCM is unsigned with 128 as silence. Subtracting 128 and
                                 // scaling by 256 maps it onto the 16-bit range, e.g. 255 becomes
