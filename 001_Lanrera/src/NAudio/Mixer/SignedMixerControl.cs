@@ -104,14 +104,14 @@ namespace NAudio.Mixer
                 // Example: Value 32768 over a range of 65535 gives about 50.0. A zero range
                 // divides by zero in double arithmetic, giving infinity or NaN rather than
                 // throwing.
-                return 100.0*(Value / (double)(mixerControl.Bounds.lMaximum-mixerControl.Bounds.lMinimum));
+                return 100.0*((Value - (double)mixerControl.Bounds.lMinimum) / ((double)mixerControl.Bounds.lMaximum-mixerControl.Bounds.lMinimum));
             }
             set 
             {
                 if ((value < 0) || (value > 100)) throw new ArgumentOutOfRangeException("percent");
                 // The cast truncates toward zero: 50% of a 65535 range is 32767.5, stored as
                 // 32767.
-                Value = (int) (value * (mixerControl.Bounds.lMaximum-mixerControl.Bounds.lMinimum) / 100.0);
+                Value = mixerControl.Bounds.lMinimum + (int) (value * ((double)mixerControl.Bounds.lMaximum-mixerControl.Bounds.lMinimum) / 100.0);
             }
         }
 
