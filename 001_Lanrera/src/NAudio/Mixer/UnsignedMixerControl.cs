@@ -31,7 +31,6 @@ namespace NAudio.Mixer
         protected override void GetDetails(IntPtr pDetails)
         {
             if (details == null) details = new MI.MIXERCONTROLDETAILS_UNSIGNED[Math.Max(1, nChannels)];
-            MmException.Try(MI.mixerGetControlDetails(mixerHandle, pDetails, MixerFlags), "mixerGetControlDetails");
             // Only channel 0 is refreshed here; the other entries keep their cached values.
             details[0] = (MI.MIXERCONTROLDETAILS_UNSIGNED)Marshal.PtrToStructure(pDetails, typeof(MI.MIXERCONTROLDETAILS_UNSIGNED));
         }
@@ -46,9 +45,9 @@ namespace NAudio.Mixer
                 var mixerDetails = new MI.MIXERCONTROLDETAILS();
                 mixerDetails.dwControlID = id;
                 mixerDetails.item = 0;
-                // The buffer holds nChannels structures back to back, and the API is told its full
-                // size.
-                mixerDetails.cbDetails = Marshal.SizeOf(details[0])*nChannels;
+                // The buffer holds nChannels structures back to back, and the API is told the size
+                // of one.
+                mixerDetails.cbDetails = Marshal.SizeOf(details[0]);
                 IntPtr pDetails = Marshal.AllocCoTaskMem(Marshal.SizeOf(details[0]) * nChannels);
                 try
                 {
