@@ -10,10 +10,11 @@ namespace NAudio.SoundFont
         public override Modulator Read(BinaryReader br)
         {
             Modulator o = new Modulator();
-            // Four ushorts are read in record order. The enum casts do no checking, so unknown
+            // Five fields are read in record order; the signed amount is read but not kept. The enum casts do no checking, so unknown
             // values are kept as plain numbers.
             o.SourceModulatorOperatorUshort = br.ReadUInt16();
             o.DestinationGeneratorOperatorUshort = br.ReadUInt16();
+            br.ReadInt16();
             o.SourceModulatorDestinationGenerator = (GeneratorEnum) br.ReadUInt16();
             o.SourceModulatorTransform = (TransformEnum) br.ReadUInt16();
             return o;
@@ -21,9 +22,10 @@ namespace NAudio.SoundFont
 
         public override void Write(BinaryWriter bw, Modulator o)
         {
-            // Writes in the same order Read uses, so a record written here reads back identically.
+            // Writes in the same order Read uses; the amount is not kept, so zero takes its place.
             bw.Write(o.SourceModulatorOperatorUshort);
             bw.Write(o.DestinationGeneratorOperatorUshort);
+            bw.Write((short) 0);
             bw.Write((ushort) o.SourceModulatorDestinationGenerator);
             bw.Write((ushort) o.SourceModulatorTransform);
         }
