@@ -66,13 +66,13 @@ namespace NAudio.Wave
         {
             // The current position is saved and restored so reading a chunk does not disturb
             // playback.
-            var oldPosition = this.Position;
+            var oldPosition = waveStream.Position;
             // Adds 8 to skip the RIFF chunk header (4-byte ID and 4-byte size) and land on the
             // payload.
-            this.Position = chunk.StreamPosition + 8;
+            waveStream.Position = chunk.StreamPosition + 8;
             var result = new byte[chunk.Length];
-            Read(result, 0, chunk.Length);
-            this.Position = oldPosition;
+            waveStream.Read(result, 0, chunk.Length);
+            waveStream.Position = oldPosition;
             return result;
         }
 
