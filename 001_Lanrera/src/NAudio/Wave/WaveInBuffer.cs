@@ -73,6 +73,14 @@ namespace NAudio.Wave
         protected void Dispose(bool disposing)
         {
             // The IsAllocated checks make a second Dispose a no-op.
+            if (this.waveInHandle != IntPtr.Zero)
+            {
+                // The driver still owns a queued header, so the pinned memory stays until it is returned.
+                if (WaveInterop.waveInUnprepareHeader(this.waveInHandle, this.header, Marshal.SizeOf(this.header)) != MmResult.NoError)
+                    return;
+                this.waveInHandle = IntPtr.Zero;
+            }
+
             if (this.hHeader.IsAllocated)
                 this.hHeader.Free();
 
