@@ -184,7 +184,7 @@ namespace NAudio.Wave
                     if (waveStream.HasData(count))
                     {
                         int bytesRead = waveStream.Read(readBuffer, 0, count);
-                        // The count returned is the longest single read. Shorter inputs leave
+                        // With AutoStop, the count returned is the longest single read. Shorter inputs leave
                         // silence at the end of the block.
                         num = Math.Max(num, bytesRead);
                         if (bytesRead > 0)
@@ -193,6 +193,11 @@ namespace NAudio.Wave
                         }
                     }
                 }
+            }
+            // Without AutoStop the full block is returned, padded with silence.
+            if (!this.autoStop)
+            {
+                num = count;
             }
             // Position advances by the bytes returned, after the lock is released.
             this.position += num;
