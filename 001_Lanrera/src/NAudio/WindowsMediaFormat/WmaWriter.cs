@@ -137,7 +137,7 @@ namespace NAudio.WindowsMediaFormat
         }
 
         /// <summary>
-        /// The caller's buffer is byte-swapped in place. count must be a multiple of 2 for PCM or 4
+        /// The caller's buffer is kept in little endian order. count must be a multiple of 2 for PCM or 4
         /// for float, or the last read runs past index + count.
         /// </summary>
         public void Write(byte[] buffer, int index, int count)
@@ -156,24 +156,24 @@ namespace NAudio.WindowsMediaFormat
             {
                 if (inputFormat.Encoding == WaveFormatEncoding.Pcm)
                 {
-                    //Convert to Big endian
+                    //Keep little endian
                     for(int i=index;i<index + count;i+=2)
                     {
                         shtemp = System.BitConverter.ToInt16(buffer, i);
-                        buffer[i] = (byte)(shtemp >> 8);
-                        buffer[i+1] = (byte)(shtemp);
+                        buffer[i] = (byte)(shtemp);
+                        buffer[i+1] = (byte)(shtemp >> 8);
                     }
                 }
                 else if (inputFormat.Encoding == WaveFormatEncoding.IeeeFloat)
                 {
-                    //Convert to Big endian
+                    //Keep little endian
                     for (int i = index; i < index + count; i += 4)
                     {
                         inttemp = System.BitConverter.ToInt32(buffer, i);
-                        buffer[i] = (byte)(inttemp >> 24);
-                        buffer[i + 1] = (byte)(inttemp >> 16);
-                        buffer[i + 2] = (byte)(inttemp >> 8);
-                        buffer[i + 3] = (byte)(inttemp);
+                        buffer[i] = (byte)(inttemp);
+                        buffer[i + 1] = (byte)(inttemp >> 8);
+                        buffer[i + 2] = (byte)(inttemp >> 16);
+                        buffer[i + 3] = (byte)(inttemp >> 24);
                     }
                 }
                 else
@@ -184,11 +184,11 @@ namespace NAudio.WindowsMediaFormat
                 pINSSBuffer.GetLength(out _optimalBufferSize);
 
                 // When the buffer is shorter than count, only its length is sent and _position
-                // advances by the bytes left out.
+                // advances by the frames left out.
                 if (_optimalBufferSize < count)
                 {
                     int increment = count - (int)_optimalBufferSize;
-                    _position += increment;
+                    _position += increment / inputFormat.BlockAlign;
                     count = (int)_optimalBufferSize;
                     AllocateDataUnit((uint)count, out pINSSBuffer);
                 }
@@ -202,6 +202,7 @@ namespace NAudio.WindowsMediaFormat
                 // The timestamp is in 100-ns units: _position × 10,000,000 / SampleRate. For
                 // example, 22050 at 44100 Hz gives 5,000,000, which is 0.5 s.
                 m_Writer.WriteSample(0, (ulong)(_position * 10000000) / (ulong)inputFormat.SampleRate, 0, pINSSBuffer);
+                _position += count / inputFormat.BlockAlign;
 
             }
             finally
