@@ -42,31 +42,26 @@ namespace NVorbis
             {
                 Array.Copy(_buffer, fArray, _buffer.Length);
             }
-            _offset += _startIndex;
             _startIndex = 0;
             _buffer = fArray;
         }
 
         internal void CopyTo(float[] buffer, int index, int count)
         {
-            var num1 = _offset + index;
+            var num1 = _startIndex + index;
             var num2 = count;
             var num3 = 0;
             var num4 = num1 - _buffer.Length;
-            if (num4 > 0)
+            if (num4 >= 0)
             {
-                if (num4 < num2)
-                {
-                    Array.Copy(_buffer, 0, buffer, num3, num4);
-                    num2 -= num4;
-                    num3 += num4;
-                    num1 = 0;
-                }
-                else
-                {
-                    Array.Copy(_buffer, num4, buffer, num3, num2);
-                    num2 = 0;
-                }
+                num1 = num4;
+            }
+            else if (num2 > -num4)
+            {
+                Array.Copy(_buffer, num1, buffer, num3, -num4);
+                num2 += num4;
+                num3 -= num4;
+                num1 = 0;
             }
             Array.Copy(_buffer, num1, buffer, num3, num2);
         }
@@ -112,7 +107,7 @@ namespace NVorbis
                 index2 = end - start;
             }
             // Frame f of channel c sits at f * Channels + c.
-            int num3 = channel + (index * Channels);
+            int num3 = channel;
             if (window != null)
             {
                 for (int i = 0; i < index2; i++)
@@ -147,9 +142,9 @@ namespace NVorbis
                     index1++;
                 }
             }
-            if (index2 > _end)
+            if ((index + index2) * Channels > _end)
             {
-                _end = index2;
+                _end = (index + index2) * Channels;
             }
         }
     }
