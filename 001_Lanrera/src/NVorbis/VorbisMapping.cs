@@ -58,7 +58,7 @@ namespace NVorbis
                 var channels = _vorbis.Channels;
                 // Each magnitude and angle channel index is stored in a bit width derived from the
                 // channel count.
-                var ilog = Utils.ilog(channels);
+                var ilog = Utils.ilog(channels - 1);
                 for (int j = 0; j < couplingSteps; j++)
                 {
                     var magnitude = (int)packet.ReadBits(ilog);
