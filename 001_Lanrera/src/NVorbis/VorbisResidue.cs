@@ -45,7 +45,7 @@ namespace NVorbis
 
         protected float[][] GetResidueBuffer(int channels)
         {
-            if (_resBuf == null || _resBuf.Length != channels)
+            if (_resBuf == null || _resBuf.Length != channels || (channels > 0 && _resBuf[0].Length < _vorbis.Mode.BlockSize))
             {
                 _resBuf = new float[channels][];
                 for (int i = 0; i < channels; ++i)
@@ -275,7 +275,7 @@ namespace NVorbis
                     int classwords = book.Dimensions;                                           //codebook dimensions
                     int classifications = _classifications;                                     //number of classifications
                     int n_to_read = _end - _begin;                                              //size of encoded residue
-                    int part_per_worditem = 32 / classifications;
+                    int part_per_worditem = Math.Max(1, 32 / classifications);
                     int max_passes = 8;                                                         //maximum stages per pass
 
                     for (int pass = 0; pass != max_passes; ++pass)
