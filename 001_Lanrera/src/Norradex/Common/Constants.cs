@@ -156,7 +156,7 @@ namespace Norradex.Common
         /// this pattern.
         /// </summary>
         public static string leadingtrailingmetaregex = // used for whenevr we split searchstring intos words
-            @"(?<lead>[\" + METACHARSFORREGEX + @"]*?)(?<word>.+?)(?<trail>[\" + METACHARSFORREGEX + @"]*)\z";
+            @"(?<lead>[\" + METACHARSFORREGEX.Replace("]", @"\]").Replace("-", @"\-") + @"]*?)(?<word>.+?)(?<trail>[\" + METACHARSFORREGEX.Replace("]", @"\]").Replace("-", @"\-") + @"]*)\z";
 
         public static string skippedsinglewordsregex;
 
@@ -178,6 +178,6 @@ namespace Norradex.Common
         /// matched literally.
         /// </summary>
         public static string TrimFromCombosRegex =
-             @"[" + Regex.Escape(TrimFromCombos) + @"]";
+             @"[" + Regex.Escape(TrimFromCombos).Replace("]", @"\]").Replace("-", @"\-") + @"]";
     }
 }
