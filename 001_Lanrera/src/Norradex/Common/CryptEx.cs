@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 
 using PCLCrypto;
 
@@ -133,7 +134,7 @@ namespace Norradex.Common
 
             // Step 2: Decryption
 
-            var deciphered = ciphered.Deserialize().Decrypt(password).Serialize().Replace("&", "&amp;");
+            var deciphered = Regex.Replace(ciphered.Deserialize().Decrypt(password).Serialize(), "&(?!(lt|gt|quot|apos|amp|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
 
             // Step 3: Conversion
 
