@@ -43,9 +43,9 @@ namespace PCLCrypto
             // The whole stream is buffered because the header and each component are read by
             // offset from one array.
             var bytes = stream.ToByteArray();
-            var privateKey = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC;
+            var privateKey = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC || this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_FULLPRIVATE_MAGIC;
             var includePublicComponent = privateKey || this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PUBLIC_MAGIC;
-            var includeFullyPrivateComponent = privateKey && this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC;
+            var includeFullyPrivateComponent = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_FULLPRIVATE_MAGIC;
             int bytesRead;
             var keyBlob = StructFromBytesPointer<BCRYPT_RSAKEY_BLOB>(bytes, out bytesRead);
             // The exponent and modulus sizes are bounded before any copying, so an oversized
@@ -62,10 +62,14 @@ namespace PCLCrypto
                 ret.Modulus = CopyLittleEndianToBig(bytes, ref bytesRead, (int)keyBlob.cbModulus);
             }
 
-            if (includeFullyPrivateComponent)
+            if (privateKey)
             {
                 ret.P = CopyLittleEndianToBig(bytes, ref bytesRead, (int)keyBlob.cbPrime1);
                 ret.Q = CopyLittleEndianToBig(bytes, ref bytesRead, (int)keyBlob.cbPrime2);
+            }
+
+            if (includeFullyPrivateComponent)
+            {
                 // DP and InverseQ are sized by cbPrime1, DQ by cbPrime2, and D by cbModulus. For a
                 // 2048-bit key that is 128, 128, 128 and 256 bytes.
                 ret.DP = CopyLittleEndianToBig(bytes, ref bytesRead, (int)keyBlob.cbPrime1);
@@ -102,6 +106,7 @@ namespace PCLCrypto
             var keyBlob = new BCRYPT_RSAKEY_BLOB()
             {
                 Magic = this.magicNumber,
+                BitLength = modulusLength * 8,
                 cbModulus = modulusLength,
                 cbPublicExp = exponentLength,
                 cbPrime1 = parameters.P != null ? parameters.P.Length : 0,
@@ -113,19 +118,23 @@ namespace PCLCrypto
             // always precedes the modulus.
             stream.Write(parameters.Exponent);
 
-            var privateKey = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC;
+            var privateKey = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC || this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_FULLPRIVATE_MAGIC;
             var includePublicComponent = privateKey || this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PUBLIC_MAGIC;
-            var includeFullyPrivateComponent = privateKey && this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC;
+            var includeFullyPrivateComponent = this.magicNumber == BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_FULLPRIVATE_MAGIC;
 
             if (includePublicComponent)
             {
                 stream.Write(parameters.Modulus);
             }
 
-            if (includeFullyPrivateComponent)
+            if (privateKey)
             {
                 stream.Write(parameters.P);
                 stream.Write(parameters.Q);
+            }
+
+            if (includeFullyPrivateComponent)
+            {
                 // The derived values can have fewer bytes than their field, so they are padded to
                 // keep later offsets aligned.
                 stream.Write(fixLength(parameters.DP, (int)keyBlob.cbPrime1));
