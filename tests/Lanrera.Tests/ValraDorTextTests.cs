@@ -121,6 +121,7 @@ namespace Lanrera.Tests
             Assert.Equal("name", reader.GetName(0));
             Assert.Equal("Li, Wei", reader["name"]);
             Assert.Equal("北京", reader["city"]);
+            Assert.Equal("北京", reader["CITY"]);
             Assert.Equal("say \"hi\"", reader[2]);
 
             Assert.True(reader.Read());

@@ -312,7 +312,7 @@ namespace ValraDor.Common
         {
             string name = column.ColumnName;
             base.Add(column);
-            if (!String.IsNullOrEmpty(name) && GetIndex(name) < 0)
+            if (!String.IsNullOrEmpty(name) && !nameMap.ContainsKey(name))
                 SetColumnName(Count - 1, name);
         }
 

@@ -133,11 +133,22 @@ namespace ValraDor.Common
 		/// </summary>
 		public int GetIndex(String columnName)
 		{
-			// The CaseSensitive flag is never consulted here. Matching follows the Hashtable's
-			// default key comparison.
+			// An exact key match is tried first. When CaseSensitive is false, a name that differs
+			// only in letter case also matches.
 			if (this.columnnLookupList.ContainsKey(columnName))
 			{
 				return (int)columnnLookupList[columnName];
+			}
+
+			if (!this.caseSensitive)
+			{
+				foreach (KeyValuePair<string, int> entry in this.columnnLookupList)
+				{
+					if (String.Equals(entry.Key, columnName, StringComparison.OrdinalIgnoreCase))
+					{
+						return entry.Value;
+					}
+				}
 			}
 
 			return -1;
