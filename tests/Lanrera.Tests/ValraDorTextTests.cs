@@ -53,6 +53,10 @@ namespace Lanrera.Tests
 
                 var fromEncoding = Reader(new FixedWidthReader(path, Encoding.UTF8));
                 Assert.Equal(2, fromEncoding.ReadToEnd().Rows.Count);
+
+                var limited = Reader(new FixedWidthReader(path, Encoding.UTF8));
+                Assert.Equal(1, limited.ReadToEnd(1).Rows.Count);
+                Assert.Equal("日本", limited.ReadToEnd().Rows[0]["name"]);
             }
             finally
             {

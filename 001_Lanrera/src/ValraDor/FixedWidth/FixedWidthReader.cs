@@ -146,11 +146,10 @@ namespace ValraDor.FixedWidth
             GenerateColumns(tmpDataTable);
 
             // Add rows
-            while (ReadRecord())
+            while ((ulong) tmpDataTable.Rows.Count < maxRecords && ReadRecord())
             {
-                // The limit is checked after ReadRecord has already consumed the next line. When
-                // the loop stops on the limit, that record is dropped from the reader rather than
-                // left for the next read.
+                // The limit is checked before ReadRecord consumes the next line, so when the loop
+                // stops on the limit, the next record is left for the next read.
                 if ((ulong) tmpDataTable.Rows.Count >= maxRecords)
                     break;
 
