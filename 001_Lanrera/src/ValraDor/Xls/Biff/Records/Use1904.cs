@@ -11,8 +11,7 @@ namespace ValraDor.Xls.Biff.Records
 	class Use1904 : Record
 	{
 		/// <summary>
-		/// Holds the base-date setting for this record; the shown constructor always stores true,
-		/// whatever the record bytes contain.
+		/// Holds the base-date setting for this record, as read from the record bytes.
 		/// </summary>
 		private bool value;
 
@@ -25,9 +24,8 @@ namespace ValraDor.Xls.Biff.Records
 		/// <param name="size">The size.</param>
 		public Use1904(byte[] data, int offset, int size)
 		{
-			// The data, offset and size arguments are not read, so any record of this type yields
-			// true.
-			value = true;
+			// The flag is read from the record data; a cleared flag means the 1900 base date.
+			value = data[offset] != 0;
 		}
 
 		/// <summary>
