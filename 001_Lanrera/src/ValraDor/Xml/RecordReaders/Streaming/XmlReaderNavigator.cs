@@ -235,7 +235,9 @@ namespace ValraDor.Xml.RecordReaders.Streaming
 		{
 			// Read moves to the next node in document order, which is the first child only when
 			// the current node has children.
-			return _xmlReader.Read();
+			if (!HasChildren)
+				return false;
+			return _xmlReader.Read() && _xmlReader.NodeType != XmlNodeType.EndElement;
 		}
 
 		public override bool MoveToParent()
