@@ -20,7 +20,7 @@ namespace log4net.Appender
 		/// <summary>
 		/// Null when no impersonation credentials are configured.
 		/// </summary>
-		private SecurityContext securityContext;
+		private log4net.Core.SecurityContext securityContext;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="NetSendAppender" /> class.
@@ -74,7 +74,7 @@ namespace log4net.Appender
 		/// specified Server.
 		/// </summary>
 		/// <value>The impersonation credentials to be used.</value>
-		public SecurityContext SecurityContext
+		public log4net.Core.SecurityContext SecurityContext
 		{
 			get;
 			set;
