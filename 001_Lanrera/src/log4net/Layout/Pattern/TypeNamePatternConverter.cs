@@ -5,9 +5,9 @@ namespace log4net.Layout.Pattern
 	{
 		protected override string GetFullyQualifiedName(LoggingEvent loggingEvent)
 		{
-			// The message object must not be null here; its runtime type is rendered through the
+			// The message object may be null; its runtime type (or null) is rendered through the
 			// repository's renderer map.
-			return loggingEvent.Repository.RendererMap.FindAndRender(loggingEvent.MessageObject.GetType());
+			return loggingEvent.Repository.RendererMap.FindAndRender(loggingEvent.MessageObject == null ? null : loggingEvent.MessageObject.GetType());
 		}
 	}
 }
