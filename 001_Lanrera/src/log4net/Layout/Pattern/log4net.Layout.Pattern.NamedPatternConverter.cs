@@ -50,6 +50,7 @@ namespace log4net.Layout.Pattern
 					num--;
 					if (num == 0)
 					{
+						i = num2;
 						break;
 					}
 				}
