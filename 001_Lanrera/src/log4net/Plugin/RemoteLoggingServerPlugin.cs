@@ -1,5 +1,6 @@
 using System;
 using System.Security.Permissions;
+using System.Runtime.Remoting;
 
 using log4net.Appender;
 using log4net.Core;
@@ -97,6 +98,9 @@ namespace log4net.Plugin
 			// The sink's InitializeLifetimeService returns null, so this message shows an empty
 			// lease, meaning the lease never expires.
 			LogLog.Debug(declaringType, "Sink MarshalByRefObject Lifetime Lease [" + m_sink.InitializeLifetimeService() + "]");
+
+			// Publish the sink so that remote appenders can reach it at the URI
+			RemotingServices.Marshal(m_sink, m_sinkUri, typeof(RemotingAppender.IRemoteLoggingSink));
 		}
 
 		/// <summary>
@@ -110,6 +114,12 @@ namespace log4net.Plugin
 		[System.Security.SecuritySafeCritical]
 		override public void Shutdown()
 		{
+			// Stop listening on the URI
+			if (m_sink != null)
+			{
+				RemotingServices.Disconnect(m_sink);
+				m_sink = null;
+			}
 		}
 
 		#endregion
