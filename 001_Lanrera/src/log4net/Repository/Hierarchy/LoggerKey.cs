@@ -24,6 +24,7 @@ namespace log4net.Repository.Hierarchy
 		/// <param name="name">the logger name</param>
 		internal LoggerKey(string name)
 		{
+			this.name = name;
 		}
 
 		/// <summary>
@@ -37,7 +38,12 @@ namespace log4net.Repository.Hierarchy
 
 		public override bool Equals(object obj)
 		{
-            return true;
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            LoggerKey other = obj as LoggerKey;
+            return other != null && string.Equals(name, other.name);
 		}
 
 	}
