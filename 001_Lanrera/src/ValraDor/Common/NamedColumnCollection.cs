@@ -76,7 +76,7 @@ namespace ValraDor.Common
 		{
 			get
 			{
-				// Hashtable key order is not insertion order, so these names need not line up with
+				// Dictionary key order is not insertion order, so these names need not line up with
 				// column ordinals.
 				String[] names = new String[this.columnnLookupList.Count];
 				this.columnnLookupList.Keys.CopyTo(names, 0);
@@ -137,7 +137,7 @@ namespace ValraDor.Common
 			// only in letter case also matches.
 			if (this.columnnLookupList.ContainsKey(columnName))
 			{
-				return (int)columnnLookupList[columnName];
+				return columnnLookupList[columnName];
 			}
 
 			if (!this.caseSensitive)
@@ -174,7 +174,7 @@ namespace ValraDor.Common
 
 			if (columnName != null)
 			{
-				// Hashtable.Add throws on a duplicate name, but the column has already been
+				// Dictionary.Add throws on a duplicate name, but the column has already been
 				// appended to the list by then.
 				this.columnnLookupList.Add(columnName, index);
 			}
@@ -214,12 +214,12 @@ namespace ValraDor.Common
 			{
 				// An unknown name throws KeyNotFoundException instead of returning -1 as GetIndex
 				// does.
-				int ordinal = (int)this.columnnLookupList[columnName];
+				int ordinal = this.columnnLookupList[columnName];
 				return this.columnList[ordinal];
 			}
 			set
 			{
-				int ordinal = (int)this.columnnLookupList[columnName];
+				int ordinal = this.columnnLookupList[columnName];
 				this.columnList[ordinal] = value;
 			}
 		}
