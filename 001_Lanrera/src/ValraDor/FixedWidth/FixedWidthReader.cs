@@ -145,14 +145,10 @@ namespace ValraDor.FixedWidth
             DataTable tmpDataTable = new DataTable("Table");
             GenerateColumns(tmpDataTable);
 
-            // Add rows
+            // Add rows. The limit is checked before ReadRecord consumes the next line, so when the
+            // loop stops on the limit, the next record is left for the next read.
             while ((ulong) tmpDataTable.Rows.Count < maxRecords && ReadRecord())
             {
-                // The limit is checked before ReadRecord consumes the next line, so when the loop
-                // stops on the limit, the next record is left for the next read.
-                if ((ulong) tmpDataTable.Rows.Count >= maxRecords)
-                    break;
-
                 DataRow tmpRow = tmpDataTable.NewRow();
                 PopulateDataRow(tmpRow);
                 tmpDataTable.Rows.Add(tmpRow);
