@@ -48,22 +48,22 @@ namespace NVorbis
 
         internal void CopyTo(float[] buffer, int index, int count)
         {
-            var num1 = _startIndex + index;
-            var num2 = count;
-            var num3 = 0;
-            var num4 = num1 - _buffer.Length;
-            if (num4 >= 0)
+            var source = _startIndex + index;
+            var remaining = count;
+            var target = 0;
+            var pastEnd = source - _buffer.Length;
+            if (pastEnd >= 0)
             {
-                num1 = num4;
+                source = pastEnd;
             }
-            else if (num2 > -num4)
+            else if (remaining > -pastEnd)
             {
-                Array.Copy(_buffer, num1, buffer, num3, -num4);
-                num2 += num4;
-                num3 -= num4;
-                num1 = 0;
+                Array.Copy(_buffer, source, buffer, target, -pastEnd);
+                remaining += pastEnd;
+                target -= pastEnd;
+                source = 0;
             }
-            Array.Copy(_buffer, num1, buffer, num3, num2);
+            Array.Copy(_buffer, source, buffer, target, remaining);
         }
 
         /// <summary>
@@ -98,53 +98,52 @@ namespace NVorbis
         internal void Write(int channel, int index, int start, int switchPoint, int end, float[] pcm, float[] window)
         {
             // Overlap length; zero without a window, so every sample is simply added.
-            int num1 = ((switchPoint > 0) && (window != null)) ? switchPoint : 0;
-            int index1 = _startIndex + index - _offset;
+            int overlap = ((switchPoint > 0) && (window != null)) ? switchPoint : 0;
+            int frame = _startIndex + index - _offset;
             // Samples taken are limited by both the pcm after start and end minus start.
-            int index2 = pcm.Length - start;
-            if (index2 > (end - start))
+            int taken = pcm.Length - start;
+            if (taken > (end - start))
             {
-                index2 = end - start;
+                taken = end - start;
             }
             // Frame f of channel c sits at f * Channels + c.
-            int num3 = channel;
             if (window != null)
             {
-                for (int i = 0; i < index2; i++)
+                for (int i = 0; i < taken; i++)
                 {
-                    if (i >= num1)
+                    if (i >= overlap)
                     {
-                        _buffer[(index1 * Channels) + num3] += pcm[start + i];
+                        _buffer[(frame * Channels) + channel] += pcm[start + i];
                     }
                     else
                     {
                         // The overlap is overwritten, not added. For example, with start 0,
                         // switchPoint 128 and end 256, out[i] = pcm[i]*window[i] +
                         // pcm[128+i]*window[127-i].
-                        _buffer[(index1 * Channels) + num3] = pcm[start + i] * window[i];
-                        _buffer[(index1 * Channels) + num3] += pcm[(end - num1) + i] * window[num1 - 1 - i];
+                        _buffer[(frame * Channels) + channel] = pcm[start + i] * window[i];
+                        _buffer[(frame * Channels) + channel] += pcm[(end - overlap) + i] * window[overlap - 1 - i];
                     }
-                    index1++;
+                    frame++;
                 }
                 // If fewer samples than the overlap were taken, the falling tail still fills the
                 // rest.
-                for (int j = index2; j < num1; j++)
+                for (int j = taken; j < overlap; j++)
                 {
-                    _buffer[(index1 * Channels) + num3] += pcm[(end - num1) + j] * window[num1 - 1 - j];
-                    index1++;
+                    _buffer[(frame * Channels) + channel] += pcm[(end - overlap) + j] * window[overlap - 1 - j];
+                    frame++;
                 }
             }
             else
             {
-                for (int k = 0; k < index2; k++)
+                for (int k = 0; k < taken; k++)
                 {
-                    _buffer[(index1 * Channels) + num3] += pcm[start + k];
-                    index1++;
+                    _buffer[(frame * Channels) + channel] += pcm[start + k];
+                    frame++;
                 }
             }
-            if ((index + index2) * Channels > _end)
+            if ((index + taken) * Channels > _end)
             {
-                _end = (index + index2) * Channels;
+                _end = (index + taken) * Channels;
             }
         }
     }
