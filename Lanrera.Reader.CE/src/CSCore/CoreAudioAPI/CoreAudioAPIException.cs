@@ -11,8 +11,7 @@ namespace CSCore.CoreAudioAPI
 			ErrorCodes errorCode = (ErrorCodes)result;
 			// Codes from E_BUFFER_NULL through E_SUBMIX_FAILURE and any other failure result throw;
 			// success results return without error.
-			bool flag = (errorCode >= ErrorCodes.E_BUFFER_NULL && errorCode <= ErrorCodes.E_SUBMIX_FAILURE) || result < 0;
-			if (flag)
+			if ((errorCode >= ErrorCodes.E_BUFFER_NULL && errorCode <= ErrorCodes.E_SUBMIX_FAILURE) || result < 0)
 			{
 				throw new CoreAudioAPIException(result, interfaceName, member);
 			}

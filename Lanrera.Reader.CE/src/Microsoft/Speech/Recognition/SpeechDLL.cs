@@ -33,8 +33,7 @@ namespace Microsoft.Speech.Recognition
 			SemanticValue other = obj as SemanticValue;
 			// Confidence is ignored; two values are equal when count, key name, value and every
 			// child (compared recursively) match.
-			bool flag = other == null || other.Count != this.Count || !object.Equals(other._keyName, this._keyName) || !object.Equals(other._value, this._value);
-			if (flag)
+			if (other == null || other.Count != this.Count || !object.Equals(other._keyName, this._keyName) || !object.Equals(other._value, this._value))
 			{
 				return false;
 			}
@@ -91,16 +90,14 @@ namespace Microsoft.Speech.Recognition
 		{
 			get
 			{
-				bool flag = this._dictionary == null;
 				SemanticValue result;
-				if (flag)
+				if (this._dictionary == null)
 				{
 					result = null;
 				}
 				else
 				{
-					bool flag2 = this._dictionary.ContainsKey(key);
-					if (flag2)
+					if (this._dictionary.ContainsKey(key))
 					{
 						result = this._dictionary[key];
 					}
@@ -115,13 +112,11 @@ namespace Microsoft.Speech.Recognition
 			{
 				// The first child assignment on a node without a dictionary marks _valueFieldSet,
 				// and Clone copies that flag.
-				bool flag = this._dictionary == null && !this._valueFieldSet;
-				if (flag)
+				if (this._dictionary == null && !this._valueFieldSet)
 				{
 					this._valueFieldSet = true;
 				}
-				bool flag2 = this._dictionary == null;
-				if (flag2)
+				if (this._dictionary == null)
 				{
 					// The dictionary is created lazily, so leaf nodes carry no collection until a
 					// child is added.
@@ -192,8 +187,7 @@ namespace Microsoft.Speech.Recognition
 		}
 		void ICollection<KeyValuePair<string, SemanticValue>>.Clear()
 		{
-			bool flag = this._dictionary != null;
-			if (flag)
+			if (this._dictionary != null)
 			{
 				this._dictionary.Clear();
 			}
@@ -210,18 +204,15 @@ namespace Microsoft.Speech.Recognition
 		{
 			// The index is checked before the array, so a null array with a negative index reports
 			// the index.
-			bool flag = index < 0;
-			if (flag)
+			if (index < 0)
 			{
 				throw new ArgumentOutOfRangeException("index");
 			}
-			bool flag2 = array == null;
-			if (flag2)
+			if (array == null)
 			{
 				throw new ArgumentNullException("array");
 			}
-			bool flag3 = this._dictionary != null;
-			if (flag3)
+			if (this._dictionary != null)
 			{
 				((ICollection<KeyValuePair<string, SemanticValue>>)this._dictionary).CopyTo(array, index);
 			}
@@ -232,8 +223,7 @@ namespace Microsoft.Speech.Recognition
 		/// </summary>
 		IEnumerator<KeyValuePair<string, SemanticValue>> IEnumerable<KeyValuePair<string, SemanticValue>>.GetEnumerator()
 		{
-			bool flag = this._dictionary != null;
-			if (flag)
+			if (this._dictionary != null)
 			{
 				return this._dictionary.GetEnumerator();
 			}
@@ -293,9 +283,8 @@ namespace Microsoft.Speech.Recognition
 				value = null;
 				return false;
 			}
-			bool flag = this._dictionary.ContainsKey(key);
 			bool result;
-			if (flag)
+			if (this._dictionary.ContainsKey(key))
 			{
 				value = this._dictionary[key];
 				result = true;
