@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Lanrera.Tests
 {
+    [Collection("Timed")]
     public class CommonTests
     {
         private class Item : Lanrera.Common.Data

@@ -11,14 +11,15 @@ using Xunit;
 namespace Lanrera.Tests
 {
     /// <summary>
-    /// The token test waits on timed renewals, so it runs alone, after the others.
+    /// The token test waits on timed renewals and the timer test on timed callbacks, so they
+    /// run alone, after the others.
     /// </summary>
-    [CollectionDefinition("Token service", DisableParallelization = true)]
-    public class TokenServiceCollection
+    [CollectionDefinition("Timed", DisableParallelization = true)]
+    public class TimedCollection
     {
     }
 
-    [Collection("Token service")]
+    [Collection("Timed")]
     public class TranslateTests
     {
         [Fact]
