@@ -39,8 +39,13 @@ namespace Microsoft.Speech.Internal.GrammarBuilding
         /// <returns>If same return true</returns>
         public override bool Equals(Object obj)
         {
-            // Any argument compares equal, so _ruleName does not tell two rules apart.
-            return true;
+            // Rules compare equal only when their elements and names match.
+            RuleElement refObj = obj as RuleElement;
+            if (refObj == null)
+            {
+                return false;
+            }
+            return base.Equals(obj) && _ruleName == refObj._ruleName;
         }
 
         /// <summary>hash code for this object.</summary>
