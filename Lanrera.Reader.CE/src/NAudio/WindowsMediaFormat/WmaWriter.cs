@@ -137,14 +137,11 @@ namespace NAudio.WindowsMediaFormat
         }
 
         /// <summary>
-        /// The caller's buffer is kept in little endian order. count must be a multiple of 2 for PCM or 4
-        /// for float, or the last read runs past index + count.
+        /// The caller's buffer is sent as it is, in little endian order.
         /// </summary>
         public void Write(byte[] buffer, int index, int count)
         {
             IntPtr ptrB, ptrL;
-            short shtemp;
-            int inttemp;
 
             INSSBuffer pINSSBuffer = null;
             pINSSBuffer = NSSBuffer.Create((uint)count);
@@ -154,29 +151,8 @@ namespace NAudio.WindowsMediaFormat
 
             try
             {
-                if (inputFormat.Encoding == WaveFormatEncoding.Pcm)
-                {
-                    //Keep little endian
-                    for(int i=index;i<index + count;i+=2)
-                    {
-                        shtemp = System.BitConverter.ToInt16(buffer, i);
-                        buffer[i] = (byte)(shtemp);
-                        buffer[i+1] = (byte)(shtemp >> 8);
-                    }
-                }
-                else if (inputFormat.Encoding == WaveFormatEncoding.IeeeFloat)
-                {
-                    //Keep little endian
-                    for (int i = index; i < index + count; i += 4)
-                    {
-                        inttemp = System.BitConverter.ToInt32(buffer, i);
-                        buffer[i] = (byte)(inttemp);
-                        buffer[i + 1] = (byte)(inttemp >> 8);
-                        buffer[i + 2] = (byte)(inttemp >> 16);
-                        buffer[i + 3] = (byte)(inttemp >> 24);
-                    }
-                }
-                else
+                // PCM and float samples are already in the little endian order the encoder expects.
+                if (inputFormat.Encoding != WaveFormatEncoding.Pcm && inputFormat.Encoding != WaveFormatEncoding.IeeeFloat)
                 {
                     throw new Exception("Unsuported input format.");
                 }
