@@ -47,15 +47,6 @@ namespace CSCore.CoreAudioAPI
         {
             HResult = result;
         }
-
-        /// <summary>
-        /// Bounds of the audio client's error range (AUDCLNT_E_*) in the Windows SDK.
-        /// </summary>
-        public enum ErrorCodes
-        {
-            E_BUFFER_NULL = unchecked((int)0x88890001),
-            E_SUBMIX_FAILURE = unchecked((int)0x88890026),
-        }
     }
 }
 

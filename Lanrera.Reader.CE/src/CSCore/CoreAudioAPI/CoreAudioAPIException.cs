@@ -8,10 +8,9 @@ namespace CSCore.CoreAudioAPI
 	{
 		public static void Try(int result, string interfaceName, string member)
 		{
-			ErrorCodes errorCode = (ErrorCodes)result;
-			// Codes from E_BUFFER_NULL through E_SUBMIX_FAILURE and any other failure result throw;
-			// success results return without error.
-			if ((errorCode >= ErrorCodes.E_BUFFER_NULL && errorCode <= ErrorCodes.E_SUBMIX_FAILURE) || result < 0)
+			// Every failure result throws, the audio client's own codes (0x88890001 and up) included,
+			// since all of them are negative; success results return without error.
+			if (result < 0)
 			{
 				throw new CoreAudioAPIException(result, interfaceName, member);
 			}
