@@ -151,12 +151,20 @@ namespace Norradex.Common
             @"\" + "(|)[]*+?{}-_/";
 
         /// <summary>
+        /// Escapes ']' and '-', which would end a [...] character class or form a range in it.
+        /// </summary>
+        private static string EscapeForCharClass(string chars)
+        {
+            return chars.Replace("]", @"\]").Replace("-", @"\-");
+        }
+
+        /// <summary>
         /// Built from METACHARSFORREGEX when the type is initialized. Editing that string changes
         /// which characters this pattern strips, and a later change to the field does not rebuild
         /// this pattern.
         /// </summary>
         public static string leadingtrailingmetaregex = // used for whenevr we split searchstring intos words
-            @"(?<lead>[\" + METACHARSFORREGEX.Replace("]", @"\]").Replace("-", @"\-") + @"]*?)(?<word>.+?)(?<trail>[\" + METACHARSFORREGEX.Replace("]", @"\]").Replace("-", @"\-") + @"]*)\z";
+            @"(?<lead>[\" + EscapeForCharClass(METACHARSFORREGEX) + @"]*?)(?<word>.+?)(?<trail>[\" + EscapeForCharClass(METACHARSFORREGEX) + @"]*)\z";
 
         public static string skippedsinglewordsregex;
 
@@ -178,6 +186,6 @@ namespace Norradex.Common
         /// matched literally.
         /// </summary>
         public static string TrimFromCombosRegex =
-             @"[" + Regex.Escape(TrimFromCombos).Replace("]", @"\]").Replace("-", @"\-") + @"]";
+             @"[" + EscapeForCharClass(Regex.Escape(TrimFromCombos)) + @"]";
     }
 }
