@@ -17,9 +17,15 @@ namespace CSCore.MediaFoundation
         /// <param name="member">The member.</param>
         public static void Try(int result, string interfaceName, string member)
         {
-            // Delegates to the shared COM result check, so Media Foundation results follow the
-            // same success rule, with the interface and member names passed along.
-            Win32ComException.Try(result, interfaceName, member);
+            // A failure result, any negative one, throws this type, so handlers of Media
+            // Foundation errors catch it.
+            if (result < 0)
+                throw new MediaFoundationException(result, interfaceName, member);
+        }
+
+        public MediaFoundationException(int result, string interfaceName, string member)
+        {
+            HResult = result;
         }
     }
 }
