@@ -96,9 +96,12 @@ namespace CSCore.Tags.ID3.Frames
             Flags = (FrameFlags)((header[8] << 8) | header[9]);
 
             // With the v2.3 grouping bit, one group byte follows the 10-byte header and is
-            // consumed here.
+            // consumed here; the frame size counts it, so the size left is one less.
             if ((header[9] & 0x20) != 0)
+            {
                 GroupIdentifier = ReadBytes(stream, 1)[0];
+                FrameSize--;
+            }
         }
 
         private void DecodeFromFormatV24(Stream stream)
@@ -114,7 +117,10 @@ namespace CSCore.Tags.ID3.Frames
 
             // In v2.4 the grouping bit moved to 0x40.
             if ((header[9] & 0x40) != 0)
+            {
                 GroupIdentifier = ReadBytes(stream, 1)[0];
+                FrameSize--;
+            }
         }
 
         /// <summary>
