@@ -208,7 +208,7 @@ namespace Lanrera.Brand.TELMEVO
 
                     this.MOBI_HTTP_USERNAME = value;
 
-                    value = settings.Server.StagingCredential;
+                    value = settings.Server.StagingPassword;
 
                     this.MOBI_HTTP_PASSWORD = value;
 

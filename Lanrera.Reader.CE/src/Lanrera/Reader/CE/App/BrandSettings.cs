@@ -46,6 +46,7 @@ namespace Lanrera.Reader.CE.Models
             public string Password { get; set; }
             public string StagingHost { get; set; }
             public string StagingCredential { get; set; }
+            public string StagingPassword { get; set; }
         }
     }
 }
