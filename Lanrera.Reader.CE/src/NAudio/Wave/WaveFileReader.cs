@@ -46,6 +46,7 @@ namespace NAudio.Wave
             waveFormat = chunkReader.WaveFormat;
             dataPosition = chunkReader.DataChunkPosition;
             dataChunkLength = chunkReader.DataChunkLength;
+            chunks.AddRange(chunkReader.RiffChunks);
             // Moves the underlying stream to the first byte of audio data, so the first Read
             // returns samples rather than header bytes.
             Position = 0;
@@ -67,9 +68,8 @@ namespace NAudio.Wave
             // The current position is saved and restored so reading a chunk does not disturb
             // playback.
             var oldPosition = waveStream.Position;
-            // Adds 8 to skip the RIFF chunk header (4-byte ID and 4-byte size) and land on the
-            // payload.
-            waveStream.Position = chunk.StreamPosition + 8;
+            // The chunk's stream position is already past its 8-byte header, on the payload.
+            waveStream.Position = chunk.StreamPosition;
             var result = new byte[chunk.Length];
             waveStream.Read(result, 0, chunk.Length);
             waveStream.Position = oldPosition;
