@@ -42,10 +42,11 @@ namespace NAudio.Wave
             }
 
             // The target keeps the source sample rate, bit depth and channel count; only the
-            // encoding changes to PCM.
+            // encoding changes to PCM. A compressed source reporting under 8 bits per sample (0
+            // or 4, say) gets 16-bit PCM.
             var pcmFormat = new WaveFormat(sourceStream.WaveFormat.SampleRate, sourceStream.WaveFormat.BitsPerSample, sourceStream.WaveFormat.Channels);
 
-            if (pcmFormat.BitsPerSample == 32 && sourceStream.WaveFormat.BitsPerSample != 32)
+            if (pcmFormat.BitsPerSample < 8)
                 pcmFormat = new WaveFormat(pcmFormat.SampleRate, 16, pcmFormat.Channels);
 
             var formatConversionStream = new WaveFormatConversionStream(pcmFormat, sourceStream);
@@ -155,15 +156,16 @@ namespace NAudio.Wave
         /// </summary>
         public override long Position
         {
-            // Position is in source bytes, while Length is in destination bytes. The two agree
-            // only when both formats share a byte rate.
+            // Position is in destination bytes, like Length: the source position scaled by the
+            // byte rates, less the converted bytes not yet read. Setting it drops those bytes.
             get
             {
-                return sourceStream.Position;
+                return EstimateSourceToDest(sourceStream.Position) - leftoverDestBytes;
             }
             set
             {
-                sourceStream.Position = value;
+                sourceStream.Position = EstimateDestToSource(value);
+                leftoverDestBytes = 0;
             }
         }
 
@@ -189,10 +191,11 @@ namespace NAudio.Wave
         {
             int bytesWritten = 0;
 
-            // PCM or float sources between 500 and 30000 bytes/s bypass ACM. Their bytes are
-            // copied in the source format, not in destFormat.
+            // PCM or float sources between 500 and 30000 bytes/s bypass ACM when they are already
+            // in destFormat, so their bytes are copied unchanged.
             if (this.sourceStream.WaveFormat.AverageBytesPerSecond > 500 && sourceStream.WaveFormat.AverageBytesPerSecond < 30000 &&
-                (sourceStream.WaveFormat.Encoding == WaveFormatEncoding.Pcm || sourceStream.WaveFormat.Encoding == WaveFormatEncoding.IeeeFloat))
+                (sourceStream.WaveFormat.Encoding == WaveFormatEncoding.Pcm || sourceStream.WaveFormat.Encoding == WaveFormatEncoding.IeeeFloat) &&
+                sourceStream.WaveFormat.Equals(destFormat))
             {
                 bytesWritten = sourceStream.Read(buffer, offset, count);
             }
@@ -202,10 +205,21 @@ namespace NAudio.Wave
 
                 int sourceReadSize = preferredSourceReadSize;
 
-                // Each pass converts one source chunk and copies as much of the output as still
-                // fits.
+                // Each pass first copies what the last conversion left over, then converts one
+                // source chunk and copies as much of the output as still fits.
                 while (bytesWritten < count)
                 {
+                    if (leftoverDestBytes > 0)
+                    {
+                        int leftoverToWrite = Math.Min(count - bytesWritten, leftoverDestBytes);
+                        Array.Copy(acmStream.DestBuffer, leftoverDestOffset, buffer, offset, leftoverToWrite);
+                        offset += leftoverToWrite;
+                        bytesWritten += leftoverToWrite;
+                        leftoverDestOffset += leftoverToWrite;
+                        leftoverDestBytes -= leftoverToWrite;
+                        continue;
+                    }
+
                     int bytesRead = sourceStream.Read(acmStream.SourceBuffer, 0, sourceReadSize);
                     if (bytesRead == 0)
                     {
@@ -233,21 +247,20 @@ namespace NAudio.Wave
                         continue;
                     }
 
-                    // Converted bytes beyond count are not copied into the caller's buffer.
+                    // Converted bytes beyond count stay in the ACM buffer for the next read.
                     int outputToWrite = Math.Min(count - bytesWritten, destBytesConverted);
 
                     Array.Copy(acmStream.DestBuffer, 0, buffer, offset, outputToWrite);
                     offset += outputToWrite;
                     bytesWritten += outputToWrite;
+                    leftoverDestOffset = outputToWrite;
+                    leftoverDestBytes = destBytesConverted - outputToWrite;
                     // After a short read, the next request asks for fewer bytes.
                     if (bytesRead < sourceReadSize)
                     {
                         sourceReadSize -= bytesRead;
                     }
                 }
-
-                leftoverDestOffset = offset;
-                leftoverDestBytes = destBytesConverted - bytesWritten;
             }
 
             return bytesWritten;
