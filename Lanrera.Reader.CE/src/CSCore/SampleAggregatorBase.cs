@@ -23,9 +23,10 @@ namespace CSCore
                 throw new ArgumentNullException("soruce");
 
             // Assigning through the property reuses its null check. Because _source is still null
-            // here, nothing is disposed during construction, and DisposeBaseSource starts out
-            // false.
+            // here, nothing is disposed during construction. The aggregator owns the source from
+            // here, so disposing it disposes the source too unless DisposeBaseSource is cleared.
             BaseSource = source;
+            DisposeBaseSource = true;
         }
 
         /// <summary>
