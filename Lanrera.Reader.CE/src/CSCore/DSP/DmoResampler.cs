@@ -148,14 +148,18 @@ namespace CSCore.DSP
                             Array.Resize(ref inputSamples, inputSamples.Length - toCopyInput);
 
                             Resampler.ProcessInput(0, InputBuffer, 0, 0, 0);
-                            Resampler.ProcessOutput(0, 1, OutputBuffer);
+                            // Incomplete output means the resampler holds more for this input, so
+                            // it is collected before the next input goes in.
+                            do
+                            {
+                                Resampler.ProcessOutput(0, 1, OutputBuffer);
 
-                            OutputBuffer.GetBufferData(buffer, offset, OutputBuffer.Length);
-                            offset += OutputBuffer.Length;
+                                OutputBuffer.GetBufferData(buffer, offset, OutputBuffer.Length);
+                                offset += OutputBuffer.Length;
+                            } while (OutputBuffer.StatusIncomplete);
 
-                            // Stops feeding input when the resampler reports incomplete output or
-                            // a new stream.
-                            if (OutputBuffer.StatusIncomplete || OutputBuffer.StatusNewstream)
+                            // Stops feeding input when the resampler reports a new stream.
+                            if (OutputBuffer.StatusNewstream)
                             {
                                 break;
                             }
