@@ -155,8 +155,8 @@ namespace Microsoft.Speech.Internal
 		}
 
 		/// <summary>
-		/// Each byte is widened to a 16-bit unit, so the data takes twice its raw size plus 2. A
-		/// 4-byte int therefore takes 10 bytes.
+		/// The bytes are copied as they are, so the data takes its raw size: a 4-byte int takes 4
+		/// bytes and keeps its value.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal unsafe static void* InitializeTraceField(void* field, byte* byteBuffer, int length, void* buffer, ref int dataBufferOffset)
@@ -164,10 +164,10 @@ namespace Microsoft.Speech.Internal
 			*(long*)field = (long)((byte*)buffer + dataBufferOffset / sizeof(byte));
 			*(int*)((byte*)field + 8 / sizeof(byte)) = dataBufferOffset;
 			void* ptr = (void*)((byte*)buffer + dataBufferOffset / sizeof(byte));
-			int num = (length + 1) * 2;
+			int num = length;
 			while (length-- > 0)
 			{
-				*(short*)((byte*)ptr + ((long)length) * 2) = (short)byteBuffer[length];
+				*((byte*)ptr + length) = byteBuffer[length];
 			}
 			dataBufferOffset += num;
 			*(int*)((byte*)field + 12 / sizeof(byte)) = num;
@@ -177,8 +177,7 @@ namespace Microsoft.Speech.Internal
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal unsafe static void* InitializeTraceField(void* field, char value, void* buffer, ref int dataBufferOffset)
 		{
-			// The char goes in as its 2 raw bytes, each widened separately, not as a single
-			// character.
+			// The char goes in as its 2 raw bytes, one 16-bit unit.
 			return InitializeTraceField(field, (byte*)(&value), 2, buffer, ref dataBufferOffset);
 		}
 
