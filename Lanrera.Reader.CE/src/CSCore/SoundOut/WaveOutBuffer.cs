@@ -62,9 +62,13 @@ namespace CSCore.SoundOut
             }
         }
 
+        /// <summary>
+        /// The device sets the header's Done flag once it has played the buffer, and the next
+        /// write clears it.
+        /// </summary>
         public bool IsQueued
         {
-            get { return _queued; }
+            get { return _queued && (_waveHeader.Flags & WaveHeaderFlags.Done) != WaveHeaderFlags.Done; }
         }
 
         #region IDisposable Members
