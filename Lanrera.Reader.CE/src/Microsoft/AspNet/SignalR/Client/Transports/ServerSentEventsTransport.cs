@@ -15,7 +15,8 @@ namespace Microsoft.AspNet.SignalR.Client.Transports
     {
         private IRequest _connectRequest;
         private bool _connectionClosed;
-        private TimeSpan _reconnectDelay;
+        // Reconnect attempts wait this long unless a caller sets ReconnectDelay.
+        private TimeSpan _reconnectDelay = TimeSpan.FromSeconds(2);
 
         public override bool SupportsKeepAlive
         {
