@@ -15,12 +15,14 @@ namespace PCLCrypto
         private readonly BCRYPT_RSAKEY_BLOB.MagicNumber magicNumber;
 
         /// <summary>
-        /// A private blob type is cast to the public enum so both constructors share one
-        /// magic-number lookup.
+        /// A private blob type has its own values, so it picks the private or full private magic
+        /// number itself.
         /// </summary>
         public BCryptRsaKeyFormatter(CryptographicPrivateKeyBlobType privateKeyType)
-            : this((CryptographicPublicKeyBlobType)privateKeyType)
         {
+            this.magicNumber = privateKeyType == CryptographicPrivateKeyBlobType.BCryptFullPrivateKey
+                ? BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_FULLPRIVATE_MAGIC
+                : BCRYPT_RSAKEY_BLOB.MagicNumber.RSA_PRIVATE_MAGIC;
         }
 
         public BCryptRsaKeyFormatter(CryptographicPublicKeyBlobType publicKeyType)
