@@ -24,22 +24,14 @@ namespace NAudio.WindowsMediaFormat
         public WmaWriter(Stream output, WaveFormat inputFormat, CodecFormat codecFormat) : this(output, inputFormat, codecFormat.ProfileObject)
         {
         }
-        public WmaWriter(Stream output, WaveFormat inputFormat, IWMProfile profile, WM_Attr[] MetadataAttributes) : this(output, inputFormat, profile)
+        public WmaWriter(Stream output, WaveFormat format, IWMProfile profile) : this(output, format, profile, new WM_Attr[0])
         {
-            IWMHeaderInfo2 writer = (IWMHeaderInfo2)this.m_Writer;
-            foreach (WM_Attr attribute in MetadataAttributes)
-            {
-                // Copied to a local because the foreach variable cannot be passed by ref.
-                WM_Attr attr = attribute;
-                // Each attribute is set on stream 0.
-                writer.SetAttribute(0, attr.Type.ToString(), attr.Name, ref attr.Value, 0);
-            }
         }
         /// <summary>
-        /// The profile is set before the input properties, and the sink is registered before
-        /// BeginWriting.
+        /// The profile is set before the input properties, and the sink and the metadata
+        /// attributes before BeginWriting, which writes the header.
         /// </summary>
-        public WmaWriter(Stream output, WaveFormat format, IWMProfile profile)
+        public WmaWriter(Stream output, WaveFormat format, IWMProfile profile, WM_Attr[] MetadataAttributes)
         {
             try
             {
@@ -53,6 +45,14 @@ namespace NAudio.WindowsMediaFormat
                 uint count = 0;
                 m_Writer.GetMinBufferSize(out count);
                 m_Writer.SetOutputProps(0, this);
+                IWMHeaderInfo2 writer = (IWMHeaderInfo2)this.m_Writer;
+                foreach (WM_Attr attribute in MetadataAttributes)
+                {
+                    // Copied to a local because the foreach variable cannot be passed by ref.
+                    WM_Attr attr = attribute;
+                    // Each attribute is set on stream 0.
+                    writer.SetAttribute(0, attr.Type.ToString(), attr.Name, ref attr.Value, 0);
+                }
                 int hr = m_Writer.BeginWriting();
                 if (hr == -1072875850)
                 {
