@@ -19,6 +19,8 @@ namespace CSCore.Codecs.FLAC
             // Reading the base metadata may have moved the reader, so it is put back at the block
             // start before the seek points are read.
             reader.Seek(BlockStartOffset, System.IO.SeekOrigin.Begin);
+            // Each seek point takes 18 bytes of the block.
+            EntryCount = Length / 18;
             // The array size and the number of reads both come from EntryCount, so the two always
             // match.
             _seekPoints = new FlacSeekPoint[EntryCount];
