@@ -311,7 +311,9 @@ namespace CSCore.Codecs.FLAC
 		}
 
 		/// <summary>
-		/// Position and Length are bytes of the compressed stream, not of the decoded PCM.
+		/// Position and Length are bytes of the compressed stream, not of the decoded PCM. Setting
+		/// it drops the rest of the decoded frame; a prescanned file goes on from the first frame
+		/// that starts at or after the new position.
 		/// </summary>
 		public long Position
 		{
@@ -322,6 +324,11 @@ namespace CSCore.Codecs.FLAC
 			set
 			{
 				this._stream.Position = value;
+				this._bufferOffset = this._bufferLength;
+				if (this._scan.Result != null)
+				{
+					this._frameIndex = this._scan.Result.TakeWhile(f => f.FrameHeader.StreamPosition < value).Count();
+				}
 			}
 		}
 
