@@ -205,18 +205,20 @@ namespace NAudio.Wave
 
                 int sourceReadSize = preferredSourceReadSize;
 
-                // Each pass first copies what the last conversion left over, then converts one
-                // source chunk and copies as much of the output as still fits.
+                // Each pass copies as much of the converted output as still fits, or, when none
+                // is left, converts one source chunk.
                 while (bytesWritten < count)
                 {
                     if (leftoverDestBytes > 0)
                     {
-                        int leftoverToWrite = Math.Min(count - bytesWritten, leftoverDestBytes);
-                        Array.Copy(acmStream.DestBuffer, leftoverDestOffset, buffer, offset, leftoverToWrite);
-                        offset += leftoverToWrite;
-                        bytesWritten += leftoverToWrite;
-                        leftoverDestOffset += leftoverToWrite;
-                        leftoverDestBytes -= leftoverToWrite;
+                        // Converted bytes beyond count stay in the ACM buffer for the next read.
+                        int outputToWrite = Math.Min(count - bytesWritten, leftoverDestBytes);
+
+                        Array.Copy(acmStream.DestBuffer, leftoverDestOffset, buffer, offset, outputToWrite);
+                        offset += outputToWrite;
+                        bytesWritten += outputToWrite;
+                        leftoverDestOffset += outputToWrite;
+                        leftoverDestBytes -= outputToWrite;
                         continue;
                     }
 
@@ -247,14 +249,8 @@ namespace NAudio.Wave
                         continue;
                     }
 
-                    // Converted bytes beyond count stay in the ACM buffer for the next read.
-                    int outputToWrite = Math.Min(count - bytesWritten, destBytesConverted);
-
-                    Array.Copy(acmStream.DestBuffer, 0, buffer, offset, outputToWrite);
-                    offset += outputToWrite;
-                    bytesWritten += outputToWrite;
-                    leftoverDestOffset = outputToWrite;
-                    leftoverDestBytes = destBytesConverted - outputToWrite;
+                    leftoverDestOffset = 0;
+                    leftoverDestBytes = destBytesConverted;
                     // After a short read, the next request asks for fewer bytes.
                     if (bytesRead < sourceReadSize)
                     {
