@@ -7,5 +7,8 @@ namespace Microsoft.AspNet.SignalR.Client.Transports.ServerSentEvents
     {
         Id,
         Data,
+        Message,
+        Empty,
+        Error,
     }
 }
