@@ -3,9 +3,13 @@ using Microsoft.AspNet.SignalR.Client.Http;
 namespace Microsoft.AspNet.SignalR.Client.Transports
 {
     /// <summary>
-    /// Adds no members; all behaviour comes from ClientTransportBase.
+    /// Adds only a constructor; all behaviour comes from ClientTransportBase.
     /// </summary>
     public abstract class HttpBasedTransport : ClientTransportBase
     {
+        protected HttpBasedTransport(IHttpClient httpClient, string transportName)
+            : base(httpClient, transportName)
+        {
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace Microsoft.AspNet.SignalR.Client.Transports
         // Reconnect attempts wait this long unless a caller sets ReconnectDelay.
         private TimeSpan _reconnectDelay = TimeSpan.FromSeconds(2);
 
+        public ServerSentEventsTransport(IHttpClient httpClient)
+            : base(httpClient, "serverSentEvents")
+        {
+        }
+
         public override bool SupportsKeepAlive
         {
             get
